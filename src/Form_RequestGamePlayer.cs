@@ -1,0 +1,300 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+using System.Data.SqlClient;
+
+//Inherits from the form control
+namespace BombTheBoats
+{
+    public partial class Form_RequestGamePlayer : Form
+    {
+        /// <summary>
+        /// This holds the value behind ReturnUserName. The selection handler never sets it; the
+        /// chosen player goes to Class_Globals.Vars.sg_P2_ID instead.
+        /// </summary>
+        string UN;
+        public string ReturnUserName
+        {
+            get { return UN; }
+            set { UN = value; }
+        }
+        
+
+        // The column sorter used by the ListView control.
+        Class_ListViewColumnSorter lvwColumnSorter;
+
+
+        //Define the form constructor method
+        public Form_RequestGamePlayer()
+        {
+            // Call the method that was created by the designer
+            // to load and initialize the controls
+            InitializeComponent();
+
+            // Create an instance of a ListView column sorter and assign it
+            // to the ListView control.
+            lvwColumnSorter = new Class_ListViewColumnSorter();
+            // The sorter is assigned before any rows are loaded, so items added later are placed
+            // in the current sort order.
+            this.LV_PlayersList.ListViewItemSorter = lvwColumnSorter;
+
+            // Clear the message
+            LB_Message.Text = "";
+            
+            //  Get the player list.
+            GetTheList();
+        }
+
+        private void GetTheList()
+        {
+            LV_PlayersList.Items.Clear();
+
+            // Modify the ListView to display the items in a different view.
+            LV_PlayersList.View = System.Windows.Forms.View.Details;
+
+            //Define an event handler for the ListView control to handle the ColumnClick event.
+            //The ListView control raises the ColumnClick event when a column header is clicked.
+            this.LV_PlayersList.ColumnClick -= new ColumnClickEventHandler(LV_PlayerGames_ColumnClick);
+            // Removing the handler first keeps it attached exactly once, since this method runs
+            // again each time a filter checkbox changes.
+            this.LV_PlayersList.ColumnClick += new ColumnClickEventHandler(LV_PlayerGames_ColumnClick);
+
+
+            //Create a database connection
+            Class_GetConnectInfo cd = new Class_GetConnectInfo();
+            cd.Get_Vars();
+            // The connection is never closed or disposed here, so each refresh leaves another
+            // connection open until it is garbage collected.
+            SqlConnection con = new SqlConnection("user id=" + cd.My_SQL_AdminUserID +
+                                       "; password=" + cd.My_SQL_Password +
+                                       "; server=" + cd.My_SQL_Server +
+                                       ";Trusted_Connection=" + cd.My_SQL_Trusted +
+                                       "; database=" + cd.My_SQL_DataBaseName +
+                                       "; connection timeout=" + cd.My_SQL_TimeOut);
+            // A failed open is only written to the console. The command below then throws on the
+            // closed connection, and that error is shown in LB_Message instead.
+            try
+            {
+                //open the database
+                con.Open();
+            }
+            catch (System.Exception ex)
+            {
+                System.Console.WriteLine(ex.ToString());
+            }
+
+
+            try
+            {                
+                // Initialize the message area to null
+                LB_Message.Text = "";
+
+                // Setup the variables to hold the users choice for filtering the information
+                string sg_AR;
+                string sg_City;
+                string sg_ST;
+
+                // CB_MyAgeRange
+                if (CB_MyAgeRange.Checked)
+                {
+                    sg_AR = Class_Globals.Vars.sg_PlayerAgeRange;
+                }
+                else
+                {
+                    // A bare "%" with LIKE matches every non-null value, so an unchecked box drops
+                    // that filter. Rows whose column is NULL never match, even with "%".
+                    sg_AR = "%";
+                }
+
+                // CB_MyCityOnly
+                if (CB_MyCityOnly.Checked)
+                {
+                    // Only the city gets a trailing wildcard, so any stored city that starts with
+                    // the player's city matches. Age range and state must match exactly unless
+                    // they fall back to "%".
+                    sg_City = Class_Globals.Vars.sg_PlayerCity + "%";
+                }
+                else
+                {
+                    sg_City = "%";
+                }
+
+                // CB_MyStateOnly
+                if (CB_MyStateOnly.Checked)
+                {
+                    sg_ST = Class_Globals.Vars.sg_PlayerState;
+                }
+                else
+                {
+                    sg_ST = "%";
+                }
+
+                //Create a SQL Select to get the player list info from the player table.
+                //The Player table has a number of fields but we are only interested in 
+                //certain fields. Additionally, the user's own login name is not to be displayed
+                // so it is excluded in the query.
+                string s1 = "SELECT * FROM Players where " + 
+                    "PL_UserName <> @UserName" +
+                    " and PL_AgeRange like @AgeRange" + 
+                    " and PL_City like @City" + 
+                    " and PL_StateCode like @StateCode";
+
+                //Build the data reader command from the SQL
+                using (SqlCommand cmd = new SqlCommand(s1, con))
+                {
+                    // A null global is sent as an empty string, because AddWithValue with a null
+                    // value leaves the parameter unset and the command fails. City needs no
+                    // fallback because concatenation already turns null into "%".
+                    cmd.Parameters.AddWithValue("@UserName", Class_Globals.Vars.sg_PlayerUserName ?? "");
+                    cmd.Parameters.AddWithValue("@AgeRange", sg_AR ?? "");
+                    cmd.Parameters.AddWithValue("@City", sg_City);
+                    cmd.Parameters.AddWithValue("@StateCode", sg_ST ?? "");
+
+                    // Open a data reader on the SQL
+                    using (SqlDataReader dr = cmd.ExecuteReader())
+                    {
+
+                        // Read in all the rows
+                        while (dr.Read())
+                        {
+                            // Make variables of the data read from the disk
+                            string sa = dr["PL_UserName"].ToString();
+                            // The order of these six values must match the designer's column
+                            // order: UserName, Name, City, State, Age Range, Last Played. The
+                            // selection handler reads the user name from sub-item 0.
+                            string sb = dr["PL_FirstName"].ToString();
+                            string sc = dr["PL_City"].ToString();
+                            string sd = dr["PL_StateCode"].ToString();
+                            string se = dr["PL_AgeRange"].ToString();
+                            string sf = dr["PL_Last_UpDt"].ToString();
+
+                            // Put the data in the ListVeiw
+                            LV_PlayersList.Items.Add(new ListViewItem(new string[] { sa, sb, sc, sd, se, sf }));
+                        }
+                    }
+                }
+
+            }
+            catch (System.Exception ex)
+            {
+                // The full exception text is put in the label, so it can be longer than the
+                // label's area.
+                LB_Message.Text = "Read Player Control Failure. Application Locked!... " + ex.ToString();
+                LB_Message.Refresh();
+            }
+
+        }
+
+        // CB_MyCityOnly_CheckedChanged
+        private void CB_MyCityOnly_CheckedChanged(object sender, EventArgs e)
+        {
+            // GetTheList clears the items itself, so this clear is repeated work. Each checkbox
+            // change runs a fresh database query.
+            LV_PlayersList.Items.Clear();
+            GetTheList();
+        }
+
+        // CB_MyAgeRange_CheckedChanged
+        private void CB_MyAgeRange_CheckedChanged(object sender, EventArgs e)
+        {
+            LV_PlayersList.Items.Clear();
+            GetTheList();
+        }
+
+        // CB_MyStateOnly_CheckedChanged
+        private void CB_MyStateOnly_CheckedChanged(object sender, EventArgs e)
+        {
+            LV_PlayersList.Items.Clear();
+            GetTheList();
+        }
+
+        private void LV_PlayerGames_ColumnClick(object sender, ColumnClickEventArgs e)
+        {
+            // Determine if clicked column is already the column that is being sorted.
+            if (e.Column == lvwColumnSorter.SortColumn)
+            {
+                // Reverse the current sort direction for this column.
+                if (lvwColumnSorter.Order == System.Windows.Forms.SortOrder.Ascending)
+                {
+                    lvwColumnSorter.Order = System.Windows.Forms.SortOrder.Descending;
+                }
+                else
+                {
+                    lvwColumnSorter.Order = System.Windows.Forms.SortOrder.Ascending;
+                }
+            }
+            else
+            {
+                // Set the column number that is to be sorted; default to ascending.
+                lvwColumnSorter.SortColumn = e.Column;
+                // Changing to a new column always restarts in ascending order. Clicking the same
+                // column again flips the direction.
+                lvwColumnSorter.Order = System.Windows.Forms.SortOrder.Ascending;
+            }
+
+            // Perform the sort with these new sort options.
+            this.LV_PlayersList.Sort();
+
+            // Make sure full lines are selected
+            this.LV_PlayersList.FullRowSelect = true;
+        }
+
+        // LV_PlayersList_SelectedIndexChanged_1
+        private void LV_PlayersList_SelectedIndexChanged_1(object sender, EventArgs e)
+        {
+            // Get the user name to use as P2 from the row they selected
+            // Get the selected item.
+            var selectedindex = LV_PlayersList.SelectedIndices[0];
+            // Item positions follow the current sort order, so the index is read from
+            // SelectedIndices rather than assumed from load order.
+            var selectedRow = LV_PlayersList.Items[selectedindex].ToString();
+
+            // This runs on every selection change, including when the selection is cleared, so
+            // SelectedIndices may be empty by the time this line is reached.
+            MessageBox.Show(selectedRow);
+
+            // Disable me sot he user can't play with me
+            LV_PlayersList.Enabled = false;
+
+
+            // Get the username from the selected TV row
+            ListView.SelectedListViewItemCollection lv = this.LV_PlayersList.SelectedItems;
+
+            string a ="";
+            string b = "";
+            string c = "";
+            string d = "";
+            string e1 = "";
+            string f = "";
+            // MultiSelect is false in the designer, so this loop sees at most one row and the
+            // values from that row are the ones kept.
+            foreach (ListViewItem item in lv)
+            {
+                a = item.SubItems[0].Text.ToString();
+                b = item.SubItems[1].Text.ToString();
+                c = item.SubItems[2].Text.ToString();
+                d = item.SubItems[3].Text.ToString();
+                e1 = item.SubItems[4].Text.ToString();
+                f = item.SubItems[5].Text.ToString();
+            }
+
+            // Only the user name column is stored as the second player; trailing padding from a
+            // fixed-width database column is trimmed so the name compares equal elsewhere.
+            Class_Globals.Vars.sg_P2_ID = a.TrimEnd();
+
+            // Return to the caller
+            DialogResult = DialogResult.OK;
+            // Setting DialogResult on a modal form closes it, so the Continue button is shown only
+            // in the short time before the dialog closes.
+            btn_Continue.Visible = true;
+        }
+
+        // btn_Continue_Click
+        private void btn_Continue_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+        }
+        
+    }
+}
