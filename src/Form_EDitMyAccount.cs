@@ -356,7 +356,12 @@ namespace BombTheBoats
             PerformLayout();
         }
 
-        private void btn_SaveChanges_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Checks the account fields; the message of the last check that fails is left in
+        /// LB_EditMsg. Form_SignUp checks its fields with it too.
+        /// </summary>
+        internal static bool CheckTheFields(Label LB_EditMsg, string sAgeRange, string sStateCode, TextBox TB_PW,
+                                            TextBox TB_City, TextBox TB_FirstName, TextBox TB_EmailAddr, TextBox TB_ScreenName)
         {
             bool bValidated = true;
 
@@ -446,6 +451,12 @@ namespace BombTheBoats
                     LB_EditMsg.Text = "Screen Name can not contain single or double quotes!";
                 }
             }
+            return bValidated;
+        }
+
+        private void btn_SaveChanges_Click(object sender, EventArgs e)
+        {
+            bool bValidated = CheckTheFields(LB_EditMsg, sAgeRange, sStateCode, TB_PW, TB_City, TB_FirstName, TB_EmailAddr, TB_ScreenName);
             if(bValidated)
             {
                 TB_FirstName.Text.Replace("'", "''");
@@ -550,9 +561,11 @@ namespace BombTheBoats
 
         }
 
-        private void LoadTheForm()
+        /// <summary>
+        /// Fills the age range and state lists; Form_SignUp offers the same lists.
+        /// </summary>
+        internal static void FillTheLists(ListBox listBox_Ages, ListBox listBox_StateCode)
         {
-            LB_EditMsg.Text = "";
             listBox_Ages.Items.Add(" 1-10 yrs");
             listBox_Ages.Items.Add("11-20 yrs");
             listBox_Ages.Items.Add("21-40 yrs");
@@ -610,6 +623,12 @@ namespace BombTheBoats
             listBox_StateCode.Items.Add("WI..Wisconsin");
             listBox_StateCode.Items.Add("WV..West Virginia");
             listBox_StateCode.Items.Add("WY..Wyoming");
+        }
+
+        private void LoadTheForm()
+        {
+            LB_EditMsg.Text = "";
+            FillTheLists(listBox_Ages, listBox_StateCode);
 
             var getConnectInfo = new Class_GetConnectInfo();
             getConnectInfo.Get_Vars();

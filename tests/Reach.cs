@@ -1,0 +1,22 @@
+using System.Reflection;
+
+namespace BombTheBoats.Tests
+{
+    /// <summary>
+    /// Reaches the forms' private controls and handlers, as a user's clicks would.
+    /// </summary>
+    static class Reach
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, All).GetValue(target);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, All).Invoke(target, args);
+        }
+    }
+}
