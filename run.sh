@@ -1,18 +1,30 @@
 #!/usr/bin/env bash
 # Bomb The Boats on Linux (Mono).
 #   ./run.sh test    installs what is missing, builds, and runs all tests
+#   ./run.sh start   builds, starts the stand-ins (stubs/) on this machine and the game on this display
 set -euo pipefail
 cd "$(dirname "$0")"
 
 install_missing() {
-    if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
+    if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v openbox >/dev/null \
+            || ! fc-list | grep -q "Liberation Sans"; then
         apt-get update
-        DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb
+        DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb openbox fonts-liberation
     fi
 }
 
+# Windows Forms lays the forms out by the metrics of their font: Liberation Sans has those of
+# the Windows font the forms were drawn with
+export FONTCONFIG_FILE="$PWD/fonts.conf"
+
 build() {
+    dotnet build stubs/SqlServerStandIn -nologo -v q
     dotnet build tests/BombTheBoats.Tests.csproj -nologo -v q
+}
+
+# the port of a setting such as <add key="SQL_Server" value="127.0.0.1,14330" /> in src/App.config
+port_of() {
+    sed -n "s/.*key=\"$1\" value=\"[^\"]*[,]\([0-9]*\)\".*/\1/p; s/.*key=\"$1\" value=\"\([0-9]*\)\".*/\1/p" src/App.config
 }
 
 case "${1:-}" in
@@ -20,11 +32,22 @@ case "${1:-}" in
         install_missing
         build
         packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
-        xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-            tests/bin/Debug/net48/BombTheBoats.Tests.dll -noshadow
+        # a window manager on the virtual display, as on a desktop: it tells the forms which one is active
+        xvfb-run -a sh -c 'openbox 2>/dev/null & sleep 1; mono "$0" "$1" -noshadow' \
+            "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/BombTheBoats.Tests.dll
+        ;;
+    start)
+        install_missing
+        build
+        mkdir -p data
+        dotnet stubs/SqlServerStandIn/bin/Debug/net10.0/SqlServerStandIn.dll "$(port_of SQL_Server)" \
+            data/BombTheBoats.db src/BombTheBoats.sql &
+        trap 'kill $(jobs -p) 2>/dev/null' EXIT
+        sleep 2
+        mono src/bin/Debug/net48/BombTheBoats.exe
         ;;
     *)
-        echo "usage: ./run.sh test" >&2
+        echo "usage: ./run.sh test | start" >&2
         exit 2
         ;;
 esac

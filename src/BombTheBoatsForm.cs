@@ -121,11 +121,11 @@ namespace BombTheBoats
         public BombTheBoatsForm()
         {
             InitializeComponent();
-            SetupUpTheGame();
-            initTheForm();
             LL_Sponsor01.Text = "";
             LL_Sponsor02.Text = "";
             LL_Sponsor03.Text = "";
+            SetupUpTheGame();
+            initTheForm();
         }
 
         protected override void Dispose(bool disposing)
@@ -1387,6 +1387,9 @@ namespace BombTheBoats
             {
                 LB_SizeError.Text = "Invalid Size";
                 LB_SizeError.BackColor = Color.Red;
+                // keep the size of the squares just taken down, which the next draw takes down again
+                Class_Globals.Vars.board_Cols = pb2d_BoardPics.GetLength(0);
+                Class_Globals.Vars.board_Rows = pb2d_BoardPics.GetLength(1);
             }
             else
             {
@@ -2548,7 +2551,7 @@ namespace BombTheBoats
 
 
                             Byte[] data = new Byte[0];
-                            data = (Byte[])(myReader["GA_Advertiser_01"]);
+                            data = myReader["GA_Advertiser_01"] as Byte[];
                             if (data == null)
                             {
                             }
@@ -2556,12 +2559,12 @@ namespace BombTheBoats
                             {
                                 MemoryStream memoryStream = new MemoryStream(data);
                                 pb_Sponsor01.Image = Image.FromStream(memoryStream);
-                                LinkLabel.Link link = new LinkLabel.Link();
+                                LL_Sponsor01.Text = "Click to Visit";
+                                LinkLabel.Link link = new LinkLabel.Link(0, LL_Sponsor01.Text.Length);
                                 link.LinkData = myReader["GA_Advertiser_01_Url"].ToString();
                                 LL_Sponsor01.Links.Add(link);
-                                LL_Sponsor01.Text = "Click to Visit";
                             }
-                            data = (Byte[])(myReader["GA_Advertiser_02"]);
+                            data = myReader["GA_Advertiser_02"] as Byte[];
                             if (data == null)
                             {
                             }
@@ -2571,7 +2574,7 @@ namespace BombTheBoats
                                 pb_Sponsor02.Image = Image.FromStream(memoryStream);
                                 LL_Sponsor02.Text = myReader["GA_Advertiser_02_Url"].ToString();
                             }
-                            data = (Byte[])(myReader["GA_Advertiser_03"]);
+                            data = myReader["GA_Advertiser_03"] as Byte[];
                             if (data == null)
                             {
                             }

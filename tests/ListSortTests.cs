@@ -4,6 +4,7 @@ using Xunit;
 
 namespace BombTheBoats.Tests
 {
+    [Collection("game")]
     public class ListSortTests
     {
         [Fact]

@@ -14,6 +14,11 @@ namespace BombTheBoats.Tests
             return (T)target.GetType().GetField(name, All).GetValue(target);
         }
 
+        public static void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, All).SetValue(target, value);
+        }
+
         public static object Call(object target, string name, params object[] args)
         {
             return target.GetType().GetMethod(name, All).Invoke(target, args);

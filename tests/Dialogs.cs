@@ -1,0 +1,91 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace BombTheBoats.Tests
+{
+    /// <summary>
+    /// Answers the program's modal forms as a user would: the action runs once the form of
+    /// that type is up and the modal loop is idle.
+    /// </summary>
+    static class Dialogs
+    {
+        public static void When<T>(Action<T> act) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (sender, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !f.IsDisposed);
+                if (form != null)
+                {
+                    Application.Idle -= idle;
+                    form.Activate();
+                    try
+                    {
+                        act(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        // close the form as a user would, so that the modal loop ends; the test rethrows
+                        failure = ex;
+                        form.DialogResult = DialogResult.OK;
+                    }
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        static Exception failure;
+
+        /// <summary>Throws what went wrong in an answer to a form, if anything did.</summary>
+        public static void Check()
+        {
+            Exception ex = failure;
+            failure = null;
+            if (ex != null)
+            {
+                throw new Exception("answering a form failed", ex);
+            }
+        }
+
+        public static void Click(Control form, string button)
+        {
+            Reach.Get<Button>(form, button).PerformClick();
+        }
+
+        /// <summary>A computer game as the program starts it: sign in with Play Computer, Start Game!</summary>
+        public static BombTheBoatsForm StartComputerGame()
+        {
+            Class_Globals.Vars.sg_PlayerUserName = "";
+            Class_Globals.Vars.board_Cols = 14;
+            Class_Globals.Vars.board_Rows = 10;
+            When<Form_SignIn>(signIn =>
+            {
+                Reach.Get<RadioButton>(signIn, "RB_PlayComputer").Checked = true;
+                Click(signIn, "btn_SignIn_Go");
+            });
+            var board = new BombTheBoatsForm();
+            Check();
+            return board;
+        }
+
+        /// <summary>Runs SQL against the test database, as the program's own settings reach it.</summary>
+        public static void Sql(string sql, params object[] nameValues)
+        {
+            var info = new Class_GetConnectInfo();
+            info.Get_Vars();
+            using (var connection = new SqlConnection("user id=" + info.My_SQL_AdminUserID + "; password=" + info.My_SQL_Password +
+                                                      "; server=" + info.My_SQL_Server + "; database=" + info.My_SQL_DataBaseName))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                for (int i = 0; i < nameValues.Length; i += 2)
+                {
+                    command.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
+                }
+                command.ExecuteNonQuery();
+            }
+        }
+    }
+}
