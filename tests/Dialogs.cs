@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace BombTheBoats.Tests
@@ -20,7 +22,13 @@ namespace BombTheBoats.Tests
                 if (form != null)
                 {
                     Application.Idle -= idle;
+                    // wait until the window manager has made it the active form, as a user's form is
                     form.Activate();
+                    for (int i = 0; i < 100 && Form.ActiveForm != form; i++)
+                    {
+                        Thread.Sleep(20);
+                        Application.DoEvents();
+                    }
                     try
                     {
                         act(form);
@@ -70,11 +78,12 @@ namespace BombTheBoats.Tests
             return board;
         }
 
-        /// <summary>Runs SQL against the test database, as the program's own settings reach it.</summary>
-        public static void Sql(string sql, params object[] nameValues)
+        /// <summary>Runs SQL against the test database, as the program's own settings reach it; returns its rows.</summary>
+        public static List<object[]> Sql(string sql, params object[] nameValues)
         {
             var info = new Class_GetConnectInfo();
             info.Get_Vars();
+            var rows = new List<object[]>();
             using (var connection = new SqlConnection("user id=" + info.My_SQL_AdminUserID + "; password=" + info.My_SQL_Password +
                                                       "; server=" + info.My_SQL_Server + "; database=" + info.My_SQL_DataBaseName))
             using (var command = new SqlCommand(sql, connection))
@@ -84,8 +93,17 @@ namespace BombTheBoats.Tests
                 {
                     command.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
                 }
-                command.ExecuteNonQuery();
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        var row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+                }
             }
+            return rows;
         }
     }
 }
