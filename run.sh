@@ -7,9 +7,9 @@ cd "$(dirname "$0")"
 
 install_missing() {
     if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v openbox >/dev/null \
-            || ! fc-list | grep -q "Liberation Sans"; then
+            || ! /usr/bin/python3 -c "import aiosmtpd" 2>/dev/null || ! fc-list | grep -q "Liberation Sans"; then
         apt-get update
-        DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb openbox fonts-liberation
+        DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb openbox fonts-liberation python3-aiosmtpd
     fi
 }
 
@@ -42,6 +42,7 @@ case "${1:-}" in
         mkdir -p data
         dotnet stubs/SqlServerStandIn/bin/Debug/net10.0/SqlServerStandIn.dll "$(port_of SQL_Server)" \
             data/BombTheBoats.db src/BombTheBoats.sql &
+        /usr/bin/python3 -m aiosmtpd -n -l "127.0.0.1:$(port_of SMTP_Port)" -c aiosmtpd.handlers.Mailbox data/mail &
         trap 'kill $(jobs -p) 2>/dev/null' EXIT
         sleep 2
         mono src/bin/Debug/net48/BombTheBoats.exe

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -13,12 +14,12 @@ namespace BombTheBoats.Tests
     /// </summary>
     static class Dialogs
     {
-        public static void When<T>(Action<T> act) where T : Form
+        public static void When<T>(Action<T> act, Func<T, bool> which = null) where T : Form
         {
             EventHandler idle = null;
             idle = (sender, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !f.IsDisposed);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !f.IsDisposed && (which == null || which(f)));
                 if (form != null)
                 {
                     Application.Idle -= idle;
@@ -45,6 +46,23 @@ namespace BombTheBoats.Tests
         }
 
         static Exception failure;
+
+        /// <summary>Reads the next message box's text and answers it with OK.</summary>
+        public static void WhenMessage(Action<string> seen)
+        {
+            When<Form>(box =>
+            {
+                seen((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                box.DialogResult = DialogResult.OK;
+            }, box => box.GetType().Name == "MessageBoxForm");
+        }
+
+        public static void AddPlayer(string name, string city, string state, string age)
+        {
+            Sql("delete from Players where PL_UserName = @N", "@N", name);
+            Sql("insert into Players (PL_UserName, PL_pw, PL_FirstName, PL_EmailAddr1, PL_City, PL_StateCode, PL_AgeRange, PL_Last_UpDt)" +
+                " values (@N, 'pw', @N, @E, @C, @S, @A, @D)", "@N", name, "@E", name + "@mail.example", "@C", city, "@S", state, "@A", age, "@D", DateTime.Now);
+        }
 
         /// <summary>Throws what went wrong in an answer to a form, if anything did.</summary>
         public static void Check()

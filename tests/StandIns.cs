@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using Xunit;
@@ -17,6 +18,7 @@ namespace BombTheBoats.Tests
         public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
         readonly string folder = Path.Combine(Path.GetTempPath(), "btb-tests-" + Guid.NewGuid().ToString("N"));
         readonly Process sqlServer;
+        Process mailServer;
 
         public StandIns()
         {
@@ -26,11 +28,34 @@ namespace BombTheBoats.Tests
                 $"\"{Root}/stubs/SqlServerStandIn/bin/Debug/net10.0/SqlServerStandIn.dll\" {port} \"{folder}/BombTheBoats.db\" \"{Root}/src/BombTheBoats.sql\"")
                 { UseShellExecute = false });
             WaitForPort(port);
+            StartMail();
+        }
+
+        /// <summary>The mail stand-in: Debian's aiosmtpd, keeping what it receives in a Maildir.</summary>
+        public void StartMail()
+        {
+            int port = PortOf("SMTP_Port");
+            mailServer = Process.Start(new ProcessStartInfo("/usr/bin/python3",
+                $"-m aiosmtpd -n -l 127.0.0.1:{port} -c aiosmtpd.handlers.Mailbox \"{folder}/mail\"") { UseShellExecute = false });
+            WaitForPort(port);
+        }
+
+        public void StopMail()
+        {
+            mailServer.Kill();
+            mailServer.WaitForExit();
+        }
+
+        /// <summary>The mails received so far, as their text.</summary>
+        public string[] Mails()
+        {
+            string received = Path.Combine(folder, "mail", "new");
+            return Directory.Exists(received) ? Directory.GetFiles(received).Select(File.ReadAllText).ToArray() : new string[0];
         }
 
         public static int PortOf(string key)
         {
-            string value = ConfigurationManager.AppSettings[key];
+            string value = "," + ConfigurationManager.AppSettings[key];
             return int.Parse(value.Substring(value.LastIndexOf(',') + 1));
         }
 
@@ -55,6 +80,7 @@ namespace BombTheBoats.Tests
 
         public void Dispose()
         {
+            StopMail();
             sqlServer.Kill();
             sqlServer.WaitForExit();
             Directory.Delete(folder, true);
