@@ -503,8 +503,8 @@ namespace BombTheBoats
                         myCommand.Parameters["@VarBinary"].Value = sa2d_String;
                         myCommand.ExecuteNonQuery();
 
-                        // The Games_Control row is keyed by the initiating user and their second
-                        // player, so the P1 and P2 roles swap between the two branches.
+                        // The Games_Control row is keyed by the initiating user (P1) and their second
+                        // player (P2) in both branches; only the statuses swap between them.
                         SqlCommand myCommand2 = new SqlCommand("UPDATE Games_Control Set GC_P1_Status = 'Requested', GC_P2_Status = 'ResponseNeeded', GC_LastUpDt_Date = @LastUpDt"
                         + "  where (GC_UserName  = @P1_ID and GC_Player_2 = @P2_ID and GC_Game_ID = 'BombBoats')", myConn);
                         myCommand2.Parameters.AddWithValue("@LastUpDt", todaysDate);
@@ -531,7 +531,7 @@ namespace BombTheBoats
                         myCommand.ExecuteNonQuery();
 
                         SqlCommand myCommand2 = new SqlCommand("UPDATE Games_Control Set GC_P2_Status = 'Requested', GC_P1_Status = 'ResponseNeeded', GC_LastUpDt_Date = @LastUpDt"
-                        + "  where (GC_UserName  = @P2_ID and GC_Player_2 = @P1_ID and GC_Game_ID = 'BombBoats')", myConn);
+                        + "  where (GC_UserName  = @P1_ID and GC_Player_2 = @P2_ID and GC_Game_ID = 'BombBoats')", myConn);
                         myCommand2.Parameters.AddWithValue("@LastUpDt", todaysDate);
                         myCommand2.Parameters.AddWithValue("@P2_ID", Class_Globals.Vars.sg_P2_ID ?? "");
                         myCommand2.Parameters.AddWithValue("@P1_ID", Class_Globals.Vars.sg_P1_ID ?? "");
