@@ -7,7 +7,7 @@ cd "$(dirname "$0")"
 
 install_missing() {
     if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v openbox >/dev/null \
-            || ! /usr/bin/python3 -c "import aiosmtpd" 2>/dev/null || ! fc-list | grep -q "Liberation Sans"; then
+            || ! /usr/bin/python3 -c "import aiosmtpd" 2>/dev/null || [ -z "$(fc-list "Liberation Sans")" ]; then
         apt-get update
         DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb openbox fonts-liberation python3-aiosmtpd
     fi

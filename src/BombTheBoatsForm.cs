@@ -66,6 +66,7 @@ namespace BombTheBoats
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem startANewGameToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem listTopWinnersToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewMyOceanToolStripMenuItem;
         private System.Windows.Forms.PictureBox pb_Sponsor01;
         private System.Windows.Forms.PictureBox pb_Sponsor02;
         private System.Windows.Forms.PictureBox pb_Sponsor03;
@@ -719,6 +720,7 @@ namespace BombTheBoats
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.startANewGameToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.listTopWinnersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.viewMyOceanToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pb_Sponsor01 = new System.Windows.Forms.PictureBox();
             this.pb_Sponsor02 = new System.Windows.Forms.PictureBox();
             this.pb_Sponsor03 = new System.Windows.Forms.PictureBox();
@@ -1211,7 +1213,8 @@ namespace BombTheBoats
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.startANewGameToolStripMenuItem,
-            this.listTopWinnersToolStripMenuItem});
+            this.listTopWinnersToolStripMenuItem,
+            this.viewMyOceanToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1011, 24);
@@ -1231,6 +1234,13 @@ namespace BombTheBoats
             this.listTopWinnersToolStripMenuItem.Size = new System.Drawing.Size(98, 20);
             this.listTopWinnersToolStripMenuItem.Text = "List Top Winners";
             this.listTopWinnersToolStripMenuItem.Click += new System.EventHandler(this.listTopWinnersToolStripMenuItem_Click);
+            // 
+            // viewMyOceanToolStripMenuItem
+            // 
+            this.viewMyOceanToolStripMenuItem.Name = "viewMyOceanToolStripMenuItem";
+            this.viewMyOceanToolStripMenuItem.Size = new System.Drawing.Size(95, 20);
+            this.viewMyOceanToolStripMenuItem.Text = "View My Ocean";
+            this.viewMyOceanToolStripMenuItem.Click += new System.EventHandler(this.viewMyOceanToolStripMenuItem_Click);
             // 
             // pb_Sponsor01
             // 
@@ -2756,6 +2766,7 @@ namespace BombTheBoats
                         panel_Players.Visible = false;
                         panel_Player_2.Visible = false;
                         LB_OceanView_MO.Visible = false;
+                        viewMyOceanToolStripMenuItem.Visible = false;
                     }
                     else
                     {
@@ -2911,6 +2922,11 @@ namespace BombTheBoats
                 {
                 }
             }
+        }
+
+        private void viewMyOceanToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenMyOceanView();
         }
 
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

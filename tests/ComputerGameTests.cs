@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -236,6 +237,51 @@ namespace BombTheBoats.Tests
             {
                 Dialogs.Sql("update Games_AvailableMaster set GA_Advertiser_01 = null, GA_Advertiser_02 = null, GA_Advertiser_03 = null");
             }
+        }
+        [Fact]
+        public void ListTopWinnersListsMostWinsFirstAndSortsByAClickedColumn()
+        {
+            Dialogs.Sql("delete from Games_Statistics where Stats_UserName like 'top%'");
+            foreach (var row in new[] { new object[] { "top1", 9, "BombBoats" }, new object[] { "top2", 3, "BombBoats" },
+                                        new object[] { "top3", 12, "BombBoats" }, new object[] { "top4", 50, "OtherGame" } })
+            {
+                Dialogs.Sql("insert into Games_Statistics (Stats_UserName, Stats_GamesWon, Stats_Game_ID, Stats_GamesLost) values (@U, @W, @G, 1)",
+                            "@U", row[0], "@W", row[1], "@G", row[2]);
+            }
+            var shown = new System.Collections.Generic.List<string>();
+            Dialogs.When<Form_TopPlayerScores>(scores =>
+            {
+                var list = Reach.Get<ListView>(scores, "LV_TopPlayers");
+                Func<string> ours = () => string.Join(" ", list.Items.Cast<ListViewItem>().Where(i => i.Text.StartsWith("top"))
+                                                              .Select(i => i.Text + ":" + i.SubItems[1].Text + "/" + i.SubItems[2].Text));
+                shown.Add(ours());
+                Reach.Call(scores, "LV_TopPlayers_ColumnClick", list, new ColumnClickEventArgs(0));
+                shown.Add(ours());
+                Dialogs.Click(scores, "btn_Close");
+            });
+            using (var board = Dialogs.StartComputerGame())
+            {
+                board.Show();
+                Assert.False(Reach.Get<ToolStripMenuItem>(board, "viewMyOceanToolStripMenuItem").Visible);
+                Reach.Call(board, "listTopWinnersToolStripMenuItem_Click", null, EventArgs.Empty);
+                Dialogs.Check();
+            }
+            Assert.Equal(new[] { "top3:12/1 top1:9/1 top2:3/1", "top1:9/1 top2:3/1 top3:12/1" }, shown);
+        }
+
+        [Fact]
+        public void StartANewGameEndsTheProgramAndStartsItAgainAtTheSignInForm()
+        {
+            string log = Path.Combine(Path.GetTempPath(), "btb-restart-" + Guid.NewGuid().ToString("N"));
+            var first = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+                "\"" + StandIns.Root + "/tests/RestartProbe/bin/Debug/net48/RestartProbe.exe\" \"" + log + "\"") { UseShellExecute = false });
+            Assert.True(first.WaitForExit(60000));
+            for (int i = 0; i < 300 && !(File.Exists(log) && File.ReadAllText(log).Contains("sign-in")); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            Assert.Equal("started\nstarted\nsign-in\n", File.ReadAllText(log));
+            File.Delete(log);
         }
     }
 }

@@ -270,5 +270,35 @@ namespace BombTheBoats.Tests
                 Assert.Equal(Shade(Properties.Resources.SquareShipF_RHit), Shade(Reach.Get<PictureBox[,]>(amy.Board, "pb2d_BoardPics_MO")[3, 2].Image));
             }
         }
+        [Fact]
+        public void ViewMyOceanShowsMyLayoutWithItsHitsAndReturnsToTheGame()
+        {
+            BothLayoutsSaved(Layout(2, 2, "FL_H", 3, 2, "FR", 7, 7, "MIS"), Layout(5, 5, "FU", 5, 6, "FD"));
+            using (var amy = Seat.Start("amy"))
+            {
+                amy.Act(board =>
+                {
+                    board.Show();
+                    Assert.True(Reach.Get<ToolStripMenuItem>(board, "viewMyOceanToolStripMenuItem").Visible);
+                    Dialogs.When<Form_ViewMyOcean>(view =>
+                    {
+                        var squares = Reach.Get<PictureBox[,]>(view, "pb2d_BoardPics");
+                        Assert.Equal(Shade(Properties.Resources.SquareShipF_LHit), Shade(squares[2, 2].Image));
+                        Assert.Equal(Shade(Properties.Resources.SquareShipF_Right), Shade(squares[3, 2].BackgroundImage));
+                        Assert.Equal(Shade(Properties.Resources.SquareMissed), Shade(squares[7, 7].BackgroundImage));
+                        Dialogs.Click(view, "btn_Continue");
+                    });
+                    Reach.Get<ToolStripMenuItem>(board, "viewMyOceanToolStripMenuItem").PerformClick();
+                    Dialogs.Check();
+                });
+            }
+            Class_Globals.Vars.sg_P2_ID = "nobody";
+            using (var view = new Form_ViewMyOcean())
+            {
+                Assert.False(Reach.Get<Button>(view, "btn_Continue").Visible);
+                Assert.Equal(140, Reach.Get<PictureBox[,]>(view, "pb2d_BoardPics").Cast<PictureBox>()
+                                       .Count(square => Shade(square.BackgroundImage) == Shade(Properties.Resources.SquareTarget)));
+            }
+        }
     }
 }
