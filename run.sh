@@ -33,8 +33,10 @@ case "${1:-}" in
         build
         packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
         # a window manager on the virtual display, as on a desktop: it tells the forms which one is active
-        xvfb-run -a sh -c 'openbox 2>/dev/null & sleep 1; mono "$0" "$1" -noshadow' \
-            "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/BombTheBoats.Tests.dll
+        xvfb-run -a sh -c 'openbox 2>/dev/null & sleep 1; mono "$0" "$1" -noshadow -xml "$2"' \
+            "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/BombTheBoats.Tests.dll \
+            tests/bin/results.xml
+        sed -n 's/.*<assembly .* passed="\([0-9]*\)" failed="\([0-9]*\)".*/\1 passed, \2 failed/p' tests/bin/results.xml
         ;;
     start)
         install_missing
