@@ -48,6 +48,8 @@ case "${1:-}" in
         trap 'kill $(jobs -p) 2>/dev/null' EXIT
         sleep 2
         mono src/bin/Debug/net48/BombTheBoats.exe
+        # Start a New Game ends this copy and starts a new one: the stand-ins serve until the last one ends
+        while sleep 2 && grep -qs "BombTheBoats[.]exe" /proc/[0-9]*/cmdline; do :; done
         ;;
     *)
         echo "usage: ./run.sh test | start" >&2
