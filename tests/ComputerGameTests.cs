@@ -10,11 +10,6 @@ namespace BombTheBoats.Tests
     [Collection("game")]
     public class ComputerGameTests
     {
-        static Color Shade(Image image)
-        {
-            return ((Bitmap)image).GetPixel(1, 1);
-        }
-
         /// <summary>Replaces the computer's random boats by these parts and counts them.</summary>
         static void Layout(BombTheBoatsForm board, params object[] partsAt)
         {
@@ -76,16 +71,16 @@ namespace BombTheBoats.Tests
 
                 Bomb(board, 5, 6);
                 Assert.Equal("2", Text(board, "LB_TorpedoesNeeded"));
-                Assert.Equal(Shade(Properties.Resources.SquareHit), Shade(squares[5, 6].Image));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareHit), Reach.Shade(squares[5, 6].Image));
 
                 Reach.Get<CheckBox>(board, "cb_ShowHitBoats").Checked = true;
                 Bomb(board, 5, 5);
                 Assert.Equal("1", Text(board, "LB_TorpedoesNeeded"));
-                Assert.Equal(Shade(Properties.Resources.SquareShipMHit), Shade(squares[5, 5].Image));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareShipMHit), Reach.Shade(squares[5, 5].Image));
 
                 Bomb(board, 1, 1);
                 Assert.Equal((left - 1).ToString(), Text(board, "LB_RoundsLeft"));
-                Assert.Equal(Shade(Properties.Resources.SquareMissed), Shade(squares[1, 1].Image));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareMissed), Reach.Shade(squares[1, 1].Image));
                 Assert.Equal(3, Reach.Get<int>(board, "jetCounter"));
             }
         }
@@ -103,7 +98,7 @@ namespace BombTheBoats.Tests
                 Assert.Equal(2, Reach.Get<int>(board, "jetCounter"));
                 Bomb(board, 7, 2);   // just left of a horizontal boat
                 Assert.Equal(1, Reach.Get<int>(board, "jetCounter"));
-                Assert.Equal(Shade(Properties.Resources.SquareMasterJetDown), Shade(Reach.Get<PictureBox[,]>(board, "pb2d_BoardPics")[7, 2].Image));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareMasterJetDown), Reach.Shade(Reach.Get<PictureBox[,]>(board, "pb2d_BoardPics")[7, 2].Image));
                 Bomb(board, 2, 7);
                 Assert.Equal(0, Reach.Get<int>(board, "jetCounter"));
                 Assert.Equal("You are out of Jets  -- Game Over!", Text(board, "LB_Results"));
@@ -125,7 +120,7 @@ namespace BombTheBoats.Tests
                 Assert.Equal("GAME OVER! You Won!   ", Text(board, "LB_PW_Failure"));
                 Assert.False(Reach.Get<Timer>(board, "timer_Clock").Enabled);
                 Bomb(board, 6, 6);   // the game is over: the board takes no more bombs
-                Assert.Equal(Shade(Properties.Resources.SquareTarget), Shade(Reach.Get<PictureBox[,]>(board, "pb2d_BoardPics")[6, 6].BackgroundImage));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareTarget), Reach.Shade(Reach.Get<PictureBox[,]>(board, "pb2d_BoardPics")[6, 6].BackgroundImage));
                 Assert.Null(Reach.Get<PictureBox[,]>(board, "pb2d_BoardPics")[6, 6].Image);
             }
         }

@@ -136,11 +136,6 @@ namespace BombTheBoats.Tests
             return Dialogs.Sql("select GC_P1_Status, GC_P2_Status from Games_Control where GC_UserName = 'amy' and GC_Player_2 = 'bob'").Single();
         }
 
-        static Color Shade(Image image)
-        {
-            return ((Bitmap)image).GetPixel(1, 1);
-        }
-
         static Form_CreateMyShips CreateShips(string me)
         {
             Class_Globals.Vars.sg_PlayerUserName = me;
@@ -170,7 +165,7 @@ namespace BombTheBoats.Tests
                 Assert.Equal(new[] { 3, 3 }, new[] { first.Cast<string>().Count(c => c == "FL"), first.Cast<string>().Count(c => c == "FU") });
                 int col = Enumerable.Range(0, 14).First(i => Enumerable.Range(0, 10).Any(j => first[i, j] == "FL"));
                 int row = Enumerable.Range(0, 10).First(j => first[col, j] == "FL");
-                Assert.Equal(Shade(Properties.Resources.SquareShipF_Left), Shade(Reach.Get<PictureBox[,]>(ships, "pb2d_BoardPics")[col, row].BackgroundImage));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareShipF_Left), Reach.Shade(Reach.Get<PictureBox[,]>(ships, "pb2d_BoardPics")[col, row].BackgroundImage));
 
                 Reach.Call(ships, "btn_RebuildShips_Click", null, EventArgs.Empty);
                 var layout = Reach.Get<string[,]>(ships, "sa2d_Board_Veh_Stats");
@@ -207,10 +202,10 @@ namespace BombTheBoats.Tests
             using (var bob = Seat.Start("bob"))
             {
                 var opponent = Reach.Get<PictureBox[,]>(bob.Board, "pb2d_BoardPics");
-                Assert.Equal(Shade(Properties.Resources.SquareMissed), Shade(opponent[7, 7].Image));
-                Assert.Equal(Shade(Properties.Resources.SquareTarget), Shade(opponent[2, 2].BackgroundImage));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareMissed), Reach.Shade(opponent[7, 7].Image));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareTarget), Reach.Shade(opponent[2, 2].BackgroundImage));
                 Assert.Equal("2", bob.Text("LB_TorpedoesNeeded"));
-                Assert.Equal(Shade(Properties.Resources.SquareShipF_Up), Shade(Reach.Get<PictureBox[,]>(bob.Board, "pb2d_BoardPics_MO")[5, 5].BackgroundImage));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareShipF_Up), Reach.Shade(Reach.Get<PictureBox[,]>(bob.Board, "pb2d_BoardPics_MO")[5, 5].BackgroundImage));
                 Assert.Equal(new[] { "amy", "ResponseNeeded", "bob", "Requested" },
                              new[] { bob.Text("LB_ScreenName1"), bob.Text("LB_P1_Status"), bob.Text("LB_ScreenName2"), bob.Text("LB_P2_Status") });
                 Assert.Equal("from amy", bob.Text("TB_ScreenMessage"));
@@ -243,9 +238,9 @@ namespace BombTheBoats.Tests
                 Assert.Equal("Hit... Waiting Response!", amy.Text("LB_PW_Failure").TrimEnd());
                 bob.Wait(3);
                 Assert.Equal("", bob.Text("LB_PW_Failure"));
-                Assert.Equal(Shade(Properties.Resources.SquareShipF_UHit), Shade(Reach.Get<PictureBox[,]>(bob.Board, "pb2d_BoardPics_MO")[5, 5].Image));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareShipF_UHit), Reach.Shade(Reach.Get<PictureBox[,]>(bob.Board, "pb2d_BoardPics_MO")[5, 5].Image));
                 bob.Bomb(8, 8);
-                Assert.Equal(Shade(Properties.Resources.SquareMissed), Shade(Reach.Get<PictureBox[,]>(bob.Board, "pb2d_BoardPics")[8, 8].Image));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareMissed), Reach.Shade(Reach.Get<PictureBox[,]>(bob.Board, "pb2d_BoardPics")[8, 8].Image));
             }
         }
 
@@ -266,8 +261,8 @@ namespace BombTheBoats.Tests
 
                 amy.Wait(4);
                 Assert.Equal("GAME OVER - You Lost!", amy.Text("LB_PW_Failure"));
-                Assert.Equal(Shade(Properties.Resources.SquareShipF_Up), Shade(Reach.Get<PictureBox[,]>(amy.Board, "pb2d_BoardPics")[5, 5].BackgroundImage));
-                Assert.Equal(Shade(Properties.Resources.SquareShipF_RHit), Shade(Reach.Get<PictureBox[,]>(amy.Board, "pb2d_BoardPics_MO")[3, 2].Image));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareShipF_Up), Reach.Shade(Reach.Get<PictureBox[,]>(amy.Board, "pb2d_BoardPics")[5, 5].BackgroundImage));
+                Assert.Equal(Reach.Shade(Properties.Resources.SquareShipF_RHit), Reach.Shade(Reach.Get<PictureBox[,]>(amy.Board, "pb2d_BoardPics_MO")[3, 2].Image));
             }
         }
         [Fact]
@@ -283,9 +278,9 @@ namespace BombTheBoats.Tests
                     Dialogs.When<Form_ViewMyOcean>(view =>
                     {
                         var squares = Reach.Get<PictureBox[,]>(view, "pb2d_BoardPics");
-                        Assert.Equal(Shade(Properties.Resources.SquareShipF_LHit), Shade(squares[2, 2].Image));
-                        Assert.Equal(Shade(Properties.Resources.SquareShipF_Right), Shade(squares[3, 2].BackgroundImage));
-                        Assert.Equal(Shade(Properties.Resources.SquareMissed), Shade(squares[7, 7].BackgroundImage));
+                        Assert.Equal(Reach.Shade(Properties.Resources.SquareShipF_LHit), Reach.Shade(squares[2, 2].Image));
+                        Assert.Equal(Reach.Shade(Properties.Resources.SquareShipF_Right), Reach.Shade(squares[3, 2].BackgroundImage));
+                        Assert.Equal(Reach.Shade(Properties.Resources.SquareMissed), Reach.Shade(squares[7, 7].BackgroundImage));
                         Dialogs.Click(view, "btn_Continue");
                     });
                     Reach.Get<ToolStripMenuItem>(board, "viewMyOceanToolStripMenuItem").PerformClick();
@@ -297,7 +292,7 @@ namespace BombTheBoats.Tests
             {
                 Assert.False(Reach.Get<Button>(view, "btn_Continue").Visible);
                 Assert.Equal(140, Reach.Get<PictureBox[,]>(view, "pb2d_BoardPics").Cast<PictureBox>()
-                                       .Count(square => Shade(square.BackgroundImage) == Shade(Properties.Resources.SquareTarget)));
+                                       .Count(square => Reach.Shade(square.BackgroundImage) == Reach.Shade(Properties.Resources.SquareTarget)));
             }
         }
     }

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Reflection;
 
 namespace BombTheBoats.Tests
@@ -17,6 +18,12 @@ namespace BombTheBoats.Tests
         public static void Set(object target, string name, object value)
         {
             target.GetType().GetField(name, All).SetValue(target, value);
+        }
+
+        /// <summary>The colour of a board square's picture: each placeholder is one plain colour.</summary>
+        public static Color Shade(Image image)
+        {
+            return ((Bitmap)image).GetPixel(1, 1);
         }
 
         public static object Call(object target, string name, params object[] args)

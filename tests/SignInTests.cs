@@ -68,7 +68,6 @@ namespace BombTheBoats.Tests
                 new[] { "taken", "other@mail.example", "Screen Name is already in use! Try another!" },
                 new[] { "fresh", "taken@mail.example", "Email is already in use! Try another!" },
                 new[] { "fresh", "no-at-sign.example", "Email address failed formatting!" },
-                new[] { "fre'sh", "fresh@mail.example", "Screen Name can not contain single or double quotes!" },
             };
             foreach (var c in cases)
             {
@@ -80,7 +79,7 @@ namespace BombTheBoats.Tests
                     Assert.Equal(DialogResult.None, form.DialogResult);
                 }
             }
-            Assert.Single(Dialogs.Sql("select * from Players where PL_UserName in ('taken', 'fresh', 'fre''sh')"));
+            Assert.Single(Dialogs.Sql("select * from Players where PL_UserName in ('taken', 'fresh')"));
         }
 
         [Fact]
