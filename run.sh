@@ -7,9 +7,10 @@ cd "$(dirname "$0")"
 
 install_missing() {
     if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v openbox >/dev/null \
+            || ! command -v xdotool >/dev/null \
             || ! /usr/bin/python3 -c "import aiosmtpd" 2>/dev/null || [ -z "$(fc-list "Liberation Sans")" ]; then
         apt-get update
-        DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb openbox fonts-liberation python3-aiosmtpd
+        DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb openbox xdotool fonts-liberation python3-aiosmtpd
     fi
 }
 
@@ -32,8 +33,9 @@ case "${1:-}" in
         install_missing
         build
         packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
-        # a window manager on the virtual display, as on a desktop: it tells the forms which one is active
-        xvfb-run -a sh -c 'openbox 2>/dev/null & sleep 1; mono "$0" "$1" -noshadow -xml "$2"' \
+        # a window manager on a virtual display that holds the board, as on a desktop: it tells the forms
+        # which one is active, and the mouse clicks of the tests land on the windows that lie on top
+        xvfb-run -a -s "-screen 0 1280x1024x24" sh -c 'openbox 2>/dev/null & sleep 1; mono "$0" "$1" -noshadow -xml "$2"' \
             "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/BombTheBoats.Tests.dll \
             tests/bin/results.xml
         sed -n 's/.*<assembly .* passed="\([0-9]*\)" failed="\([0-9]*\)".*/\1 passed, \2 failed/p' tests/bin/results.xml

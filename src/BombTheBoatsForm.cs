@@ -2766,6 +2766,8 @@ namespace BombTheBoats
                         panel_Players.Visible = false;
                         panel_Player_2.Visible = false;
                         LB_OceanView_MO.Visible = false;
+                        // its text stays empty: a shown label of no size breaks the stacking of the controls after it under Mono
+                        LB_OceanView.Visible = false;
                         viewMyOceanToolStripMenuItem.Visible = false;
                     }
                     else

@@ -157,7 +157,8 @@ namespace BombTheBoats.Tests
         {
             using (var board = Dialogs.StartComputerGame())
             {
-                Reach.Call(board, "btn_SetToMin_Click", null, EventArgs.Empty);
+                // Draw Min and Draw Max by the mouse, where they stand on the board
+                Dialogs.MouseClick(board, 690, 89, () => Reach.Get<PictureBox[,]>(board, "pb2d_BoardPics").Length != 14 * 10);
                 Assert.Equal(10 * 7, Reach.Get<PictureBox[,]>(board, "pb2d_BoardPics").Length);
                 int parts = 0;
                 foreach (string part in Reach.Get<string[,]>(board, "sa2d_Board_Veh_Stats"))
@@ -170,7 +171,7 @@ namespace BombTheBoats.Tests
                 Reach.Call(board, "btn_Resize_Click", null, EventArgs.Empty);
                 Assert.Equal("Invalid Size", Text(board, "LB_SizeError"));
 
-                Reach.Call(board, "btn_setMax_Click", null, EventArgs.Empty);
+                Dialogs.MouseClick(board, 760, 89, () => Reach.Get<PictureBox[,]>(board, "pb2d_BoardPics").Length != 10 * 7);
                 Assert.Equal(28 * 13, Reach.Get<PictureBox[,]>(board, "pb2d_BoardPics").Length);
 
                 Reach.Get<TextBox>(board, "TB_Cols").Text = "12";

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -78,6 +79,25 @@ namespace BombTheBoats.Tests
         public static void Click(Control form, string button)
         {
             Reach.Get<Button>(form, button).PerformClick();
+        }
+
+        /// <summary>
+        /// Clicks the mouse at this point of the shown form, as a user would, so that the click goes to the
+        /// window on top there; waits until the form has taken it.
+        /// </summary>
+        public static void MouseClick(Form form, int x, int y, Func<bool> taken)
+        {
+            form.Show();
+            // the form comes up first, and two clicks closer than half a second would make a double click
+            for (DateTime until = DateTime.Now.AddSeconds(0.6); DateTime.Now < until; Thread.Sleep(20))
+            {
+                Application.DoEvents();
+            }
+            Process.Start("xdotool", "mousemove --window " + form.Handle + " " + x + " " + y + " click 1").WaitForExit();
+            for (DateTime until = DateTime.Now.AddSeconds(5); !taken() && DateTime.Now < until; Thread.Sleep(20))
+            {
+                Application.DoEvents();
+            }
         }
 
         /// <summary>A computer game as the program starts it: sign in with Play Computer, Start Game!</summary>
