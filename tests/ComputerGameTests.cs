@@ -50,11 +50,7 @@ namespace BombTheBoats.Tests
             {
                 Assert.Equal(140, Reach.Get<PictureBox[,]>(board, "pb2d_BoardPics").Length);
                 Assert.NotEqual("0", Text(board, "LB_TorpedoesNeeded"));
-                DateTime until = DateTime.Now.AddSeconds(1.5);
-                while (DateTime.Now < until)
-                {
-                    Application.DoEvents();
-                }
+                Dialogs.Pump(1.5, () => false);
                 Assert.True(Reach.Get<int>(board, "countSecond") >= 1);
                 Assert.Equal(Reach.Get<int>(board, "countSecond").ToString(), Text(board, "LB_Clock"));
             }

@@ -89,12 +89,15 @@ namespace BombTheBoats.Tests
         {
             form.Show();
             // the form comes up first, and two clicks closer than half a second would make a double click
-            for (DateTime until = DateTime.Now.AddSeconds(0.6); DateTime.Now < until; Thread.Sleep(20))
-            {
-                Application.DoEvents();
-            }
+            Pump(0.6, () => false);
             Process.Start("xdotool", "mousemove --window " + form.Handle + " " + x + " " + y + " click 1").WaitForExit();
-            for (DateTime until = DateTime.Now.AddSeconds(5); !taken() && DateTime.Now < until; Thread.Sleep(20))
+            Pump(5, taken);
+        }
+
+        /// <summary>Lets the forms take their messages until done, for these seconds at most.</summary>
+        public static void Pump(double seconds, Func<bool> done)
+        {
+            for (DateTime until = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < until; Thread.Sleep(20))
             {
                 Application.DoEvents();
             }
