@@ -1388,8 +1388,9 @@ namespace BombTheBoats
                     pb2d_BoardPics[i, j].Dispose();
                 }
             }
-            Class_Globals.Vars.board_Cols = System.Convert.ToInt32(TB_Cols.Text.ToString());
-            Class_Globals.Vars.board_Rows = System.Convert.ToInt32(TB_Rows.Text.ToString());
+            // a size that is no number reads as 0, and is refused below
+            int.TryParse(TB_Cols.Text, out Class_Globals.Vars.board_Cols);
+            int.TryParse(TB_Rows.Text, out Class_Globals.Vars.board_Rows);
             if (Class_Globals.Vars.board_Cols < Class_Globals.Vars.board_Cols_Min ||
                 Class_Globals.Vars.board_Cols > Class_Globals.Vars.board_Cols_Max ||
                 Class_Globals.Vars.board_Rows < Class_Globals.Vars.board_Rows_Min ||
@@ -1684,8 +1685,8 @@ namespace BombTheBoats
                     if (Class_Globals.Vars.sg_P2_ID == Class_Globals.Vars.sg_PlayerUserName)
                     {  // Im player 2
 
-                        if (Class_Globals.Vars.sg_P2_GameStatus == Class_Globals.Vars.sg_StatusLit_Played ||
-                            Class_Globals.Vars.sg_P2_GameStatus == Class_Globals.Vars.sg_StatusLit_Requested &&
+                        if ((Class_Globals.Vars.sg_P2_GameStatus == Class_Globals.Vars.sg_StatusLit_Played ||
+                            Class_Globals.Vars.sg_P2_GameStatus == Class_Globals.Vars.sg_StatusLit_Requested) &&
                             Class_Globals.Vars.sg_P1_GameStatus == Class_Globals.Vars.sg_StatusLit_ResponseNeeded)
                         {
                             iCountInquiry++;
@@ -1895,6 +1896,10 @@ namespace BombTheBoats
                 {
                     LB_PW_Failure.Text = "ERROR: (LookForOceanLayout) Read of BTB_Player_..." + Class_Globals.Vars.sg_PlayerUserName + ": " + ex.ToString();
                 }
+                finally
+                {
+                    conn.Dispose();
+                }
             }
         }
         private void LookForOceanLayout_MO()
@@ -1999,6 +2004,10 @@ namespace BombTheBoats
                 {
                     LB_PW_Failure.Text = "ERROR: (LookForOceanLayout) Read of BTB_Player_..." + Class_Globals.Vars.sg_PlayerUserName + ": " + ex.ToString();
                 }
+                finally
+                {
+                    conn.Dispose();
+                }
             }
         }
         private void CountTorpsNeeded()
@@ -2074,6 +2083,9 @@ namespace BombTheBoats
                     LB_PW_Failure.Text = "Error: " + ex.ToString();
                     openIt = false;
                 }
+                // closing the connections rolls back a transaction that was not committed
+                using (conn)
+                using (conn_Update)
                 if (openIt)
                 {
                     bool didIWinStats = false;
@@ -2203,6 +2215,7 @@ namespace BombTheBoats
                                 {
                                     LB_PW_Failure.Text = "P1 winner DB Failed. Application Locked! " + ex2.ToString();
                                     LB_PW_Failure.Refresh();
+                                    openIt = false;
 
                                 }
                             }
@@ -2275,6 +2288,7 @@ namespace BombTheBoats
                                 {
                                     LB_PW_Failure.Text = "Stats DB Failed. Application Locked! " + ex2.ToString();
                                     LB_PW_Failure.Refresh();
+                                    openIt = false;
 
                                 }
                             }
@@ -2450,7 +2464,9 @@ namespace BombTheBoats
                 }
                 catch (Exception ex)
                 {
-                    System.Console.WriteLine(ex.ToString());
+                    // the next poll tries again
+                    LB_PW_Failure.Text = "Error: Open BTB " + ex.ToString();
+                    return;
                 }
 
                 SqlCommand command = new SqlCommand();
@@ -2463,6 +2479,7 @@ namespace BombTheBoats
                                     " and GC_Player_2 = @P2_ID" +
                                     "   and GC_Game_ID = 'BombBoats')";
 
+                using (conn)
                 using (SqlCommand myCommand = new SqlCommand(sqlCommand, conn))
                 {
                     myCommand.Parameters.AddWithValue("@P1_ID", Class_Globals.Vars.sg_P1_ID ?? "");
@@ -2547,6 +2564,7 @@ namespace BombTheBoats
             holdVersion = "";
             holdVersionMessage = "";
 
+            using (conn)
             using (SqlCommand myCommand = new SqlCommand(sqlCommand, conn))
             using (SqlDataReader myReader = myCommand.ExecuteReader())
             {
@@ -2739,6 +2757,10 @@ namespace BombTheBoats
                     {
                         LB_PW_Failure.Text = "SQL Error: " + ex.Message.ToString();
                     }
+                    finally
+                    {
+                        conn.Dispose();
+                    }
 
                 }
             }
@@ -2827,6 +2849,7 @@ namespace BombTheBoats
                     System.Windows.Forms.Application.Exit();
                     System.Environment.Exit(1);
                 }
+                conn.Dispose();
 
                 using (Form_ListActiveGames form_ListActiveGames = new Form_ListActiveGames())
                 {

@@ -24,8 +24,8 @@ namespace BombTheBoats
         public string My_SQL_Message;
         public bool My_SQL_Success;
         /// <summary>
-        /// When true, the statement is first run through a data reader that reads every row and
-        /// discards it.
+        /// When true, the statement is run through a data reader that reads every row and
+        /// discards it, in place of ExecuteNonQuery.
         /// </summary>
         public bool My_Use_Reader;
 
@@ -75,9 +75,7 @@ namespace BombTheBoats
                                                             ";Trusted_Connection=" + GetConnectInfo.My_SQL_Trusted +
                                                             "; database=" + GetConnectInfo.My_SQL_DataBaseName +
                                                             "; connection timeout=" + GetConnectInfo.My_SQL_TimeOut);
-            // If opening fails, the error is recorded and execution still goes on. The command
-            // that follows then fails on the closed connection, and its error replaces this
-            // message.
+            // If opening fails, the error is recorded and the statement is not run.
             try
             {
                 myConnection.Open();
@@ -85,6 +83,8 @@ namespace BombTheBoats
             catch (Exception e)
             {
                 My_SQL_Message = "Error: SQL Open Error: " + e.ToString();
+                My_SQL_Success = false;
+                return;
             }
 
             try
@@ -100,8 +100,11 @@ namespace BombTheBoats
                         }
                     }
                 }
-                // This runs whether or not My_Use_Reader is set.
-                myCommand.ExecuteNonQuery();
+                else
+                {
+                    myCommand.ExecuteNonQuery();
+                }
+                My_SQL_Success = true;
             }
 
             catch (Exception e)
@@ -109,6 +112,11 @@ namespace BombTheBoats
                 // The player's user name is added so the error can be traced to the player who was
                 // logged in.
                 My_SQL_Message = "SQL Class ERROR: " + Class_Globals.Vars.sg_PlayerUserName + ": " + e.ToString();
+                My_SQL_Success = false;
+            }
+            finally
+            {
+                myConnection.Dispose();
             }
         }
 

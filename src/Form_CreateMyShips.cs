@@ -115,6 +115,7 @@ namespace BombTheBoats
                     DialogResult = DialogResult.OK;
                 }
                 catch (Exception ex) { LB_Message.Text = "ERROR: " + ex.ToString(); }
+                finally { myConn.Dispose(); }
 
             }
         }
@@ -375,7 +376,7 @@ namespace BombTheBoats
             SqlConnection myConn = new SqlConnection(myConnection);
 
             try { myConn.Open(); }
-            catch (Exception myError) { LB_Message.Text = "Error: Open BTB " + myError.ToString();}
+            catch (Exception myError) { LB_Message.Text = "Error: Open BTB " + myError.ToString(); return; }
 
 
             try
@@ -442,9 +443,14 @@ namespace BombTheBoats
             }
             catch (Exception ex)
             {
-                // Errors here go only to sErrorMsg. The form then behaves as if no layout were
-                // found.
+                // The error is shown, and the form behaves as if no layout were found.
                 sErrorMsg = "ERROR: Read of BTB_Player_2_Boards: " + ex.ToString();
+                LB_Message.Text = sErrorMsg;
+                bOceanFound = false;
+            }
+            finally
+            {
+                myConn.Dispose();
             }
         }
 
@@ -455,6 +461,7 @@ namespace BombTheBoats
         /// </summary>
         private void btn_AcceptOceanLayout_Click(object sender, EventArgs e)
         {
+            LB_Message.Text = "";
             // tranform the array into a string for the Database writing. 
             string sa2d_String = ""; 
             for (int i = 0; i < Class_Globals.Vars.board_Cols; i++)
@@ -545,6 +552,7 @@ namespace BombTheBoats
                     DialogResult = DialogResult.OK; 
                 }
                 catch (Exception ex) { LB_Message.Text = "ERROR: " + ex.ToString(); }
+                finally { myConn.Dispose(); }
 
             }
         }

@@ -135,6 +135,7 @@ namespace BombTheBoats
             // 
             TB_PW.Location = new Point(93, 169);
             TB_PW.Name = "TB_PW";
+            TB_PW.PasswordChar = '*';
             TB_PW.Size = new Size(177, 20);
             TB_PW.TabIndex = 31;
             // 
@@ -549,6 +550,10 @@ namespace BombTheBoats
 
                         LB_EditMsg.Text = "ERROR: " + ex.ToString();
                     }
+                    finally
+                    {
+                        connection.Dispose();
+                    }
 
                 }
 
@@ -693,6 +698,10 @@ namespace BombTheBoats
                 catch (Exception ex)
                 {
                     LB_EditMsg.Text = "Read Player Control Failure. Application hosed!... " + ex.ToString();
+                }
+                finally
+                {
+                    connection.Dispose();
                 }
 
             }

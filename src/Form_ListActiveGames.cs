@@ -304,7 +304,8 @@ namespace BombTheBoats
                     }
                     catch (Exception fileX)
                     {
-                        Console.WriteLine(fileX.ToString());
+                        LB_Message.Text = "Read Error: " + fileX.ToString();
+                        return;
                     }
 
                     SqlCommand myCommand = new SqlCommand();
@@ -377,6 +378,8 @@ namespace BombTheBoats
                     finally
                     {
                         command.Dispose();
+                        myCommand.Dispose();
+                        sourceConnection.Dispose();
                     }
 
                 }
@@ -467,6 +470,10 @@ namespace BombTheBoats
                 LB_Message.Refresh();
 
             }
+            finally
+            {
+                sourceConnection.Dispose();
+            }
 
         }
 
@@ -532,6 +539,10 @@ namespace BombTheBoats
                         reader9.Close();
                     }
                 }
+                catch (Exception readX)
+                {
+                    LB_Message.Text = "Read Error: " + readX.ToString();
+                }
                 finally
                 {
                     command.Dispose();
@@ -570,7 +581,7 @@ namespace BombTheBoats
                     }
 
                 }
-                else
+                else if (LB_Message.Text == "")
                 {
                     this.DialogResult = DialogResult.OK;
                     
@@ -711,6 +722,11 @@ namespace BombTheBoats
                     LB_Message.Text = "Delete Game Control Failure. Application Locked!... " + deleteException.ToString();
                     LB_Message.Refresh();
 
+                }
+                finally
+                {
+                    // closing the connection rolls back the transaction when a delete failed
+                    sourceConnection.Dispose();
                 }
             }
             btn_Continue.Visible = false;

@@ -64,16 +64,13 @@ namespace BombTheBoats
             //Create a database connection
             Class_GetConnectInfo cd = new Class_GetConnectInfo();
             cd.Get_Vars();
-            // The connection is never closed or disposed here, so each refresh leaves another
-            // connection open until it is garbage collected.
             SqlConnection con = new SqlConnection("user id=" + cd.My_SQL_AdminUserID +
                                        "; password=" + cd.My_SQL_Password +
                                        "; server=" + cd.My_SQL_Server +
                                        ";Trusted_Connection=" + cd.My_SQL_Trusted +
                                        "; database=" + cd.My_SQL_DataBaseName +
                                        "; connection timeout=" + cd.My_SQL_TimeOut);
-            // A failed open is only written to the console. The command below then throws on the
-            // closed connection, and that error is shown in LB_Message instead.
+            // A failed open is shown in LB_Message, and the list is not read.
             try
             {
                 //open the database
@@ -81,7 +78,8 @@ namespace BombTheBoats
             }
             catch (System.Exception ex)
             {
-                System.Console.WriteLine(ex.ToString());
+                LB_Message.Text = "Open Player Control Failure. Application Locked!... " + ex.ToString();
+                return;
             }
 
 
@@ -183,6 +181,10 @@ namespace BombTheBoats
                 LB_Message.Text = "Read Player Control Failure. Application Locked!... " + ex.ToString();
                 LB_Message.Refresh();
             }
+            finally
+            {
+                con.Dispose();
+            }
 
         }
 
@@ -243,6 +245,12 @@ namespace BombTheBoats
         // LV_PlayersList_SelectedIndexChanged_1
         private void LV_PlayersList_SelectedIndexChanged_1(object sender, EventArgs e)
         {
+            // This runs on every selection change, including when the selection is cleared, so
+            // there may be no selected row to take.
+            if (LV_PlayersList.SelectedIndices.Count == 0)
+            {
+                return;
+            }
             // Get the user name to use as P2 from the row they selected
             // Get the selected item.
             var selectedindex = LV_PlayersList.SelectedIndices[0];
@@ -250,8 +258,6 @@ namespace BombTheBoats
             // SelectedIndices rather than assumed from load order.
             var selectedRow = LV_PlayersList.Items[selectedindex].ToString();
 
-            // This runs on every selection change, including when the selection is cleared, so
-            // SelectedIndices may be empty by the time this line is reached.
             MessageBox.Show(selectedRow);
 
             // Disable me sot he user can't play with me

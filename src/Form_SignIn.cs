@@ -53,7 +53,7 @@ namespace BombTheBoats
 
                     try { con.Open(); }
                     catch (Exception ex)
-                    { System.Console.WriteLine(ex.ToString()); }
+                    { lb_Message.Text = "ERROR: " + ex.ToString(); return; }
 
                     try
                     {
@@ -75,6 +75,8 @@ namespace BombTheBoats
                     }
                     catch (Exception ex)
                     { lb_Message.Text = "ERROR: " + ex.ToString(); }
+                    finally
+                    { con.Dispose(); }
 
                     if (Class_Globals.Vars.sg_PlayerUserName == "")
                     { lb_Message.Text = "UserName and/or password combination was not found."; }

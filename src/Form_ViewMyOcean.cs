@@ -228,6 +228,7 @@ namespace BombTheBoats
             catch (Exception e)
             {
                 LB_Message.Text = "Error: Open BTB " + e.ToString();
+                return;
             }
 
 
@@ -309,9 +310,15 @@ namespace BombTheBoats
             }
             catch (Exception e)
             {
-                // The error is stored only in sErrorMsg, and it is never shown on screen. The same
-                // text is used no matter which table was read.
+                // The error is shown, and the layout counts as not found. The same text is used no
+                // matter which table was read.
                 sErrorMsg = "ERROR: Read of BTB_Player_2_Boards: " + e.ToString(); 
+                LB_Message.Text = sErrorMsg;
+                bOceanFound = false;
+            }
+            finally
+            {
+                myConnection.Dispose();
             }
             
 

@@ -35,12 +35,14 @@ namespace BombTheBoats.Tests
         [Fact]
         public void StartPassesTheVersionCheckWithoutSponsorPictures()
         {
+            int open = Dialogs.OpenConnections();
             using (var board = Dialogs.StartComputerGame())
             {
                 Assert.Equal("", Text(board, "LB_PW_Failure"));
                 Assert.Null(Reach.Get<PictureBox>(board, "pb_Sponsor01").Image);
                 Assert.Equal("", Text(board, "LL_Sponsor01"));
             }
+            Assert.Equal(open, Dialogs.OpenConnections());
         }
 
         [Fact]
@@ -164,6 +166,9 @@ namespace BombTheBoats.Tests
                 Assert.Equal(parts.ToString(), Text(board, "LB_TorpedoesNeeded"));
 
                 Reach.Get<TextBox>(board, "TB_Cols").Text = "30";
+                Reach.Call(board, "btn_Resize_Click", null, EventArgs.Empty);
+                Assert.Equal("Invalid Size", Text(board, "LB_SizeError"));
+                Reach.Get<TextBox>(board, "TB_Cols").Text = "";
                 Reach.Call(board, "btn_Resize_Click", null, EventArgs.Empty);
                 Assert.Equal("Invalid Size", Text(board, "LB_SizeError"));
 

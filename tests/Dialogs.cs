@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -117,6 +118,18 @@ namespace BombTheBoats.Tests
             var board = new BombTheBoatsForm();
             Check();
             return board;
+        }
+
+        /// <summary>
+        /// The connections to the database stand-in that are still in use once the pool has closed
+        /// its idle ones: a connection that the program never closed stays open.
+        /// </summary>
+        public static int OpenConnections()
+        {
+            SqlConnection.ClearAllPools();
+            string remote = ":" + StandIns.PortOf("SQL_Server").ToString("X4");
+            return File.ReadAllLines("/proc/net/tcp").Select(line => line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                       .Count(field => field[2].EndsWith(remote) && field[3] == "01");
         }
 
         /// <summary>Runs SQL against the test database, as the program's own settings reach it; returns its rows.</summary>

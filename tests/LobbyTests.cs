@@ -59,6 +59,7 @@ namespace BombTheBoats.Tests
             AddGame("ned", "lou");
             AddGame("max", "ola");
             AddGame("lou", "ola", "OtherGame");
+            int open = Dialogs.OpenConnections();
             using (var lobby = OpenLobby())
             {
                 var rows = Rows(Reach.Get<ListView>(lobby, "LV_PlayerScores")).OrderBy(r => r[0]).ToArray();
@@ -66,12 +67,14 @@ namespace BombTheBoats.Tests
                 Assert.Equal(new[] { "ned", "Requested", "lou", "ResponseNeeded", "12", "9" }, rows[1]);
                 Assert.Equal(2, rows.Length);
             }
+            Assert.Equal(open, Dialogs.OpenConnections());
         }
 
         [Fact]
         public void RequestAGameFiltersThePlayersAndAddsOneGameForThePair()
         {
             AddGame("ned", "lou");
+            int open = Dialogs.OpenConnections();
             var shown = new System.Collections.Generic.Dictionary<string, string>();
             Dialogs.When<Form_RequestGamePlayer>(request =>
             {
@@ -84,6 +87,9 @@ namespace BombTheBoats.Tests
                     shown[filter] = names();
                     Reach.Get<CheckBox>(request, filter).Checked = false;
                 }
+                // a selection change that leaves nothing selected picks no player
+                Reach.Call(request, "LV_PlayersList_SelectedIndexChanged_1", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.None, request.DialogResult);
                 Dialogs.WhenMessage(text => { });
                 players.Items.Cast<ListViewItem>().First(i => i.Text == "max").Selected = true;
             });
@@ -108,7 +114,27 @@ namespace BombTheBoats.Tests
                 Dialogs.Check();
                 Assert.Contains("is already in table list", Reach.Get<Label>(lobby, "LB_Message").Text);
                 Assert.Equal(2, Dialogs.Sql("select * from Games_Control where 'lou' in (GC_UserName, GC_Player_2)").Count);
+
+                // the database is lost once the player is picked: the lobby says so and stays
+                Dialogs.When<Form_RequestGamePlayer>(request =>
+                {
+                    Dialogs.WhenMessage(text => { });
+                    standIns.StopSql();
+                    Reach.Get<ListView>(request, "LV_PlayersList").Items.Cast<ListViewItem>().First(i => i.Text == "ola").Selected = true;
+                });
+                try
+                {
+                    Dialogs.Click(lobby, "btn_RequestPlayer");
+                }
+                finally
+                {
+                    standIns.StartSql();
+                }
+                Dialogs.Check();
+                Assert.StartsWith("Read Error: ", Reach.Get<Label>(lobby, "LB_Message").Text);
+                Assert.Equal(2, Dialogs.Sql("select * from Games_Control where 'lou' in (GC_UserName, GC_Player_2)").Count);
             }
+            Assert.Equal(open, Dialogs.OpenConnections());
         }
 
         [Fact]
@@ -116,6 +142,7 @@ namespace BombTheBoats.Tests
         {
             AddGame("lou", "max");
             AddGame("lou", "ned");
+            int open = Dialogs.OpenConnections();
             using (var lobby = OpenLobby())
             {
                 Select(lobby, "max");
@@ -154,6 +181,7 @@ namespace BombTheBoats.Tests
                 Assert.StartsWith("Email Failed: ", Reach.Get<Label>(lobby, "LB_Message").Text);
                 Assert.Equal(DialogResult.None, lobby.DialogResult);
             }
+            Assert.Equal(open, Dialogs.OpenConnections());
         }
 
         [Fact]
@@ -162,12 +190,14 @@ namespace BombTheBoats.Tests
             AddGame("lou", "ola");
             Dialogs.Sql("insert into BTB_Player_1_Boards (P1_ID_UserName, P1_P2_UserName, P1_Type, P1_Game_ID) values ('lou', 'ola', 'VEH', 'BombBoats')");
             Dialogs.Sql("insert into BTB_Player_2_Boards (P2_ID_UserName, P2_P1_UserName, P2_Type, P2_Game_ID) values ('ola', 'lou', 'VEH', 'BombBoats')");
+            int open = Dialogs.OpenConnections();
             using (var lobby = OpenLobby())
             {
                 Select(lobby, "ola");
                 Dialogs.Click(lobby, "btn_DeleteGame");
                 Assert.Empty(Rows(Reach.Get<ListView>(lobby, "LV_PlayerScores")));
             }
+            Assert.Equal(open, Dialogs.OpenConnections());
             Assert.Empty(Dialogs.Sql("select * from Games_Control where GC_UserName = 'lou'"));
             Assert.Empty(Dialogs.Sql("select * from BTB_Player_1_Boards where P1_ID_UserName = 'lou'"));
             Assert.Empty(Dialogs.Sql("select * from BTB_Player_2_Boards where P2_P1_UserName = 'lou'"));
@@ -177,9 +207,11 @@ namespace BombTheBoats.Tests
         public void EditMyAccountShowsTheSavedValuesAndSavesChecked()
         {
             string saved = null;
+            int open = Dialogs.OpenConnections();
             Dialogs.When<Form_EDitMyAccount>(edit =>
             {
                 Assert.Equal("lou", Reach.Get<TextBox>(edit, "TB_ScreenName").Text);
+                Assert.Equal('*', Reach.Get<TextBox>(edit, "TB_PW").PasswordChar);
                 Assert.Equal("Springfield", Reach.Get<TextBox>(edit, "TB_City").Text);
                 Assert.Equal("IL..Illinois", Reach.Get<ListBox>(edit, "listBox_StateCode").SelectedItem);
                 Assert.Equal("21-40 yrs", Reach.Get<ListBox>(edit, "listBox_Ages").SelectedItem);
@@ -211,6 +243,7 @@ namespace BombTheBoats.Tests
                 Dialogs.Check();
             }
             Assert.Equal("Changes were saved!", saved);
+            Assert.Equal(open, Dialogs.OpenConnections());
             Assert.Equal(new object[] { "Peoria", "41-60 yrs", "IL..Illinois", "lou@mail.example" },
                          Dialogs.Sql("select PL_City, PL_AgeRange, PL_StateCode, PL_EmailAddr1 from Players where PL_UserName = 'lou'").Single());
         }

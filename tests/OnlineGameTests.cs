@@ -90,8 +90,11 @@ namespace BombTheBoats.Tests
     [Collection("game")]
     public class OnlineGameTests
     {
-        public OnlineGameTests()
+        readonly StandIns standIns;
+
+        public OnlineGameTests(StandIns standIns)
         {
+            this.standIns = standIns;
             Dialogs.AddPlayer("amy", "Dover", "DE..Delaware", "21-40 yrs");
             Dialogs.AddPlayer("bob", "Dover", "DE..Delaware", "21-40 yrs");
             foreach (string table in new[] { "Games_Control where GC_UserName", "BTB_Player_1_Boards where P1_ID_UserName", "BTB_Player_2_Boards where P2_P1_UserName",
@@ -159,8 +162,28 @@ namespace BombTheBoats.Tests
         [Fact]
         public void CreateMyShipsPlacesSavesAndContinuesEachPlayersLayout()
         {
+            Dialogs.Sql("insert into BTB_Player_2_Boards (P2_ID_UserName, P2_P1_UserName, P2_Type, P2_Game_ID, P2_StringArray) values ('bob', 'amy', 'VEH', 'BombBoats', 'FL^FR^')");
             using (var ships = CreateShips("amy"))
             {
+                // a saved layout that does not fill this board is not taken as found
+                Assert.StartsWith("ERROR: Read of BTB_Player_2_Boards: ", Reach.Get<Label>(ships, "LB_Message").Text);
+            }
+            Dialogs.Sql("delete from BTB_Player_2_Boards where P2_P1_UserName = 'amy'");
+
+            Form_CreateMyShips lookupFailed;
+            standIns.StopSql();
+            try
+            {
+                lookupFailed = CreateShips("amy");
+            }
+            finally
+            {
+                standIns.StartSql();
+            }
+            using (var ships = lookupFailed)
+            {
+                // the lookup's error is shown, and accepting the layout afterwards still saves it
+                Assert.StartsWith("Error: Open BTB ", Reach.Get<Label>(ships, "LB_Message").Text);
                 var first = Reach.Get<string[,]>(ships, "sa2d_Board_Veh_Stats");
                 Assert.Equal(new[] { 3, 3 }, new[] { first.Cast<string>().Count(c => c == "FL"), first.Cast<string>().Count(c => c == "FU") });
                 int col = Enumerable.Range(0, 14).First(i => Enumerable.Range(0, 10).Any(j => first[i, j] == "FL"));
@@ -199,6 +222,7 @@ namespace BombTheBoats.Tests
         public void TheOnlineBoardShowsBothOceansThePlayersAndTheMessage()
         {
             BothLayoutsSaved(Layout(2, 2, "FL", 3, 2, "FR", 7, 7, "MIS"), Layout(5, 5, "FU", 5, 6, "FD"));
+            int open = Dialogs.OpenConnections();
             using (var bob = Seat.Start("bob"))
             {
                 var opponent = Reach.Get<PictureBox[,]>(bob.Board, "pb2d_BoardPics");
@@ -211,12 +235,14 @@ namespace BombTheBoats.Tests
                 Assert.Equal("from amy", bob.Text("TB_ScreenMessage"));
                 Assert.Equal("", bob.Text("LB_PW_Failure"));
             }
+            Assert.Equal(open, Dialogs.OpenConnections());
         }
 
         [Fact]
         public void ABombOnlineSendsThePlayAndTheBoardWaitsUntilTheOpponentHasPlayed()
         {
             BothLayoutsSaved(Layout(2, 2, "FL", 3, 2, "FR"), Layout(5, 5, "FU", 5, 6, "FD"));
+            int open = Dialogs.OpenConnections();
             using (var amy = Seat.Start("amy"))
             using (var bob = Seat.Start("bob"))
             {
@@ -234,6 +260,18 @@ namespace BombTheBoats.Tests
                 Assert.Equal("Waiting Opponent: 1", bob.Text("LB_WaitCount"));
                 Assert.StartsWith("Missed", bob.Text("LB_PW_Failure"));
 
+                // a poll while the database is gone says so, and the next one goes on
+                standIns.StopSql();
+                try
+                {
+                    bob.Wait(3);
+                }
+                finally
+                {
+                    standIns.StartSql();
+                }
+                Assert.StartsWith("Error: Open BTB ", bob.Text("LB_PW_Failure"));
+
                 amy.Bomb(5, 5);
                 Assert.Equal("Hit... Waiting Response!", amy.Text("LB_PW_Failure").TrimEnd());
                 bob.Wait(3);
@@ -242,6 +280,7 @@ namespace BombTheBoats.Tests
                 bob.Bomb(8, 8);
                 Assert.Equal(Reach.Shade(Properties.Resources.SquareMissed), Reach.Shade(Reach.Get<PictureBox[,]>(bob.Board, "pb2d_BoardPics")[8, 8].Image));
             }
+            Assert.Equal(open, Dialogs.OpenConnections());
         }
 
         [Fact]
@@ -249,6 +288,7 @@ namespace BombTheBoats.Tests
         {
             Dialogs.Sql("insert into Games_Statistics (Stats_Game_ID, Stats_UserName, Stats_GamesWon, Stats_GamesLost) values ('BombBoats', 'bob', 4, 2)");
             BothLayoutsSaved(Layout(2, 2, "FL_H", 3, 2, "FR"), Layout(5, 5, "FU", 5, 6, "FD"));
+            int open = Dialogs.OpenConnections();
             using (var amy = Seat.Start("amy"))
             using (var bob = Seat.Start("bob"))
             {
@@ -264,11 +304,13 @@ namespace BombTheBoats.Tests
                 Assert.Equal(Reach.Shade(Properties.Resources.SquareShipF_Up), Reach.Shade(Reach.Get<PictureBox[,]>(amy.Board, "pb2d_BoardPics")[5, 5].BackgroundImage));
                 Assert.Equal(Reach.Shade(Properties.Resources.SquareShipF_RHit), Reach.Shade(Reach.Get<PictureBox[,]>(amy.Board, "pb2d_BoardPics_MO")[3, 2].Image));
             }
+            Assert.Equal(open, Dialogs.OpenConnections());
         }
         [Fact]
         public void ViewMyOceanShowsMyLayoutWithItsHitsAndReturnsToTheGame()
         {
             BothLayoutsSaved(Layout(2, 2, "FL_H", 3, 2, "FR", 7, 7, "MIS"), Layout(5, 5, "FU", 5, 6, "FD"));
+            int open = Dialogs.OpenConnections();
             using (var amy = Seat.Start("amy"))
             {
                 amy.Act(board =>
@@ -294,6 +336,7 @@ namespace BombTheBoats.Tests
                 Assert.Equal(140, Reach.Get<PictureBox[,]>(view, "pb2d_BoardPics").Cast<PictureBox>()
                                        .Count(square => Reach.Shade(square.BackgroundImage) == Reach.Shade(Properties.Resources.SquareTarget)));
             }
+            Assert.Equal(open, Dialogs.OpenConnections());
         }
     }
 }

@@ -88,6 +88,7 @@ namespace BombTheBoats.Tests
             Dialogs.Sql("delete from Players where PL_UserName = 'sally'");
             Dialogs.Sql("insert into Players (PL_UserName, PL_pw, PL_FirstName, PL_EmailAddr1, PL_City, PL_StateCode, PL_AgeRange)" +
                         " values ('sally', 'secret', 'Sally', 'sally@mail.example', 'Dover', 'DE..Delaware', '41-60 yrs')");
+            int open = Dialogs.OpenConnections();
             using (var signIn = OnlineSignIn("sally", "secret"))
             {
                 Assert.Equal(DialogResult.OK, signIn.DialogResult);
@@ -104,6 +105,7 @@ namespace BombTheBoats.Tests
                 Assert.Equal("UserName and/or password combination was not found.", Reach.Get<Label>(signIn, "lb_Message").Text);
                 Assert.Equal(DialogResult.None, signIn.DialogResult);
             }
+            Assert.Equal(open, Dialogs.OpenConnections());
         }
 
         [Fact]

@@ -17,18 +17,34 @@ namespace BombTheBoats.Tests
     {
         public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
         readonly string folder = Path.Combine(Path.GetTempPath(), "btb-tests-" + Guid.NewGuid().ToString("N"));
-        readonly Process sqlServer;
+        Process sqlServer;
         Process mailServer;
 
         public StandIns()
         {
             Directory.CreateDirectory(folder);
+            StartSql();
+            StartMail();
+        }
+
+        /// <summary>The database stand-in, on the same database file each time.</summary>
+        public void StartSql()
+        {
             int port = PortOf("SQL_Server");
             sqlServer = Process.Start(new ProcessStartInfo("dotnet",
                 $"\"{Root}/stubs/SqlServerStandIn/bin/Debug/net10.0/SqlServerStandIn.dll\" {port} \"{folder}/BombTheBoats.db\" \"{Root}/src/BombTheBoats.sql\"")
                 { UseShellExecute = false });
             WaitForPort(port);
-            StartMail();
+            // a pool that failed to open a connection refuses at once for a while: start a fresh one
+            System.Data.SqlClient.SqlConnection.ClearAllPools();
+        }
+
+        /// <summary>Takes the database away, as a network or server failure would; the pool's connections to it are dropped.</summary>
+        public void StopSql()
+        {
+            sqlServer.Kill();
+            sqlServer.WaitForExit();
+            System.Data.SqlClient.SqlConnection.ClearAllPools();
         }
 
         /// <summary>The mail stand-in: Debian's aiosmtpd, keeping what it receives in a Maildir.</summary>
@@ -81,8 +97,7 @@ namespace BombTheBoats.Tests
         public void Dispose()
         {
             StopMail();
-            sqlServer.Kill();
-            sqlServer.WaitForExit();
+            StopSql();
             Directory.Delete(folder, true);
         }
     }
