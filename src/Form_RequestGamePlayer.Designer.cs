@@ -126,7 +126,7 @@ namespace BombTheBoats
             this.LV_PlayersList.Size = new System.Drawing.Size(686, 211);
             this.LV_PlayersList.TabIndex = 20;
             this.LV_PlayersList.UseCompatibleStateImageBehavior = false;
-            this.LV_PlayersList.SelectedIndexChanged += new System.EventHandler(this.LV_PlayersList_SelectedIndexChanged_1);
+            this.LV_PlayersList.SelectedIndexChanged += new System.EventHandler(this.LV_PlayersList_SelectedIndexChanged);
             // 
             // CH_UserName
             // 

@@ -55,21 +55,21 @@ namespace BombTheBoats
 
             //Define an event handler for the ListView control to handle the ColumnClick event.
             //The ListView control raises the ColumnClick event when a column header is clicked.
-            this.LV_PlayersList.ColumnClick -= new ColumnClickEventHandler(LV_PlayerGames_ColumnClick);
+            this.LV_PlayersList.ColumnClick -= new ColumnClickEventHandler(LV_PlayersList_ColumnClick);
             // Removing the handler first keeps it attached exactly once, since this method runs
             // again each time a filter checkbox changes.
-            this.LV_PlayersList.ColumnClick += new ColumnClickEventHandler(LV_PlayerGames_ColumnClick);
+            this.LV_PlayersList.ColumnClick += new ColumnClickEventHandler(LV_PlayersList_ColumnClick);
 
 
             //Create a database connection
-            Class_GetConnectInfo cd = new Class_GetConnectInfo();
-            cd.Get_Vars();
-            SqlConnection con = new SqlConnection("user id=" + cd.My_SQL_AdminUserID +
-                                       "; password=" + cd.My_SQL_Password +
-                                       "; server=" + cd.My_SQL_Server +
-                                       ";Trusted_Connection=" + cd.My_SQL_Trusted +
-                                       "; database=" + cd.My_SQL_DataBaseName +
-                                       "; connection timeout=" + cd.My_SQL_TimeOut);
+            Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+            myConnectInfo.Get_Vars();
+            SqlConnection con = new SqlConnection("user id=" + myConnectInfo.My_SQL_AdminUserID +
+                                       "; password=" + myConnectInfo.My_SQL_Password +
+                                       "; server=" + myConnectInfo.My_SQL_Server +
+                                       ";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted +
+                                       "; database=" + myConnectInfo.My_SQL_DataBaseName +
+                                       "; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
             // A failed open is shown in LB_Message, and the list is not read.
             try
             {
@@ -89,20 +89,20 @@ namespace BombTheBoats
                 LB_Message.Text = "";
 
                 // Setup the variables to hold the users choice for filtering the information
-                string sg_AR;
-                string sg_City;
-                string sg_ST;
+                string sAgeRange;
+                string sCity;
+                string sStateCode;
 
                 // CB_MyAgeRange
                 if (CB_MyAgeRange.Checked)
                 {
-                    sg_AR = Class_Globals.Vars.sg_PlayerAgeRange;
+                    sAgeRange = Class_Globals.Vars.sg_PlayerAgeRange;
                 }
                 else
                 {
                     // A bare "%" with LIKE matches every non-null value, so an unchecked box drops
                     // that filter. Rows whose column is NULL never match, even with "%".
-                    sg_AR = "%";
+                    sAgeRange = "%";
                 }
 
                 // CB_MyCityOnly
@@ -111,43 +111,43 @@ namespace BombTheBoats
                     // Only the city gets a trailing wildcard, so any stored city that starts with
                     // the player's city matches. Age range and state must match exactly unless
                     // they fall back to "%".
-                    sg_City = Class_Globals.Vars.sg_PlayerCity + "%";
+                    sCity = Class_Globals.Vars.sg_PlayerCity + "%";
                 }
                 else
                 {
-                    sg_City = "%";
+                    sCity = "%";
                 }
 
                 // CB_MyStateOnly
                 if (CB_MyStateOnly.Checked)
                 {
-                    sg_ST = Class_Globals.Vars.sg_PlayerState;
+                    sStateCode = Class_Globals.Vars.sg_PlayerState;
                 }
                 else
                 {
-                    sg_ST = "%";
+                    sStateCode = "%";
                 }
 
                 //Create a SQL Select to get the player list info from the player table.
                 //The Player table has a number of fields but we are only interested in 
                 //certain fields. Additionally, the user's own login name is not to be displayed
                 // so it is excluded in the query.
-                string s1 = "SELECT * FROM Players where " + 
+                string querystring = "SELECT * FROM Players where " + 
                     "PL_UserName <> @UserName" +
                     " and PL_AgeRange like @AgeRange" + 
                     " and PL_City like @City" + 
                     " and PL_StateCode like @StateCode";
 
                 //Build the data reader command from the SQL
-                using (SqlCommand cmd = new SqlCommand(s1, con))
+                using (SqlCommand cmd = new SqlCommand(querystring, con))
                 {
                     // A null global is sent as an empty string, because AddWithValue with a null
                     // value leaves the parameter unset and the command fails. City needs no
                     // fallback because concatenation already turns null into "%".
                     cmd.Parameters.AddWithValue("@UserName", Class_Globals.Vars.sg_PlayerUserName ?? "");
-                    cmd.Parameters.AddWithValue("@AgeRange", sg_AR ?? "");
-                    cmd.Parameters.AddWithValue("@City", sg_City);
-                    cmd.Parameters.AddWithValue("@StateCode", sg_ST ?? "");
+                    cmd.Parameters.AddWithValue("@AgeRange", sAgeRange ?? "");
+                    cmd.Parameters.AddWithValue("@City", sCity);
+                    cmd.Parameters.AddWithValue("@StateCode", sStateCode ?? "");
 
                     // Open a data reader on the SQL
                     using (SqlDataReader dr = cmd.ExecuteReader())
@@ -157,18 +157,18 @@ namespace BombTheBoats
                         while (dr.Read())
                         {
                             // Make variables of the data read from the disk
-                            string sa = dr["PL_UserName"].ToString();
+                            string userName = dr["PL_UserName"].ToString();
                             // The order of these six values must match the designer's column
                             // order: UserName, Name, City, State, Age Range, Last Played. The
                             // selection handler reads the user name from sub-item 0.
-                            string sb = dr["PL_FirstName"].ToString();
-                            string sc = dr["PL_City"].ToString();
-                            string sd = dr["PL_StateCode"].ToString();
-                            string se = dr["PL_AgeRange"].ToString();
-                            string sf = dr["PL_Last_UpDt"].ToString();
+                            string firstName = dr["PL_FirstName"].ToString();
+                            string city = dr["PL_City"].ToString();
+                            string stateCode = dr["PL_StateCode"].ToString();
+                            string ageRange = dr["PL_AgeRange"].ToString();
+                            string lastUpdated = dr["PL_Last_UpDt"].ToString();
 
                             // Put the data in the ListVeiw
-                            LV_PlayersList.Items.Add(new ListViewItem(new string[] { sa, sb, sc, sd, se, sf }));
+                            LV_PlayersList.Items.Add(new ListViewItem(new string[] { userName, firstName, city, stateCode, ageRange, lastUpdated }));
                         }
                     }
                 }
@@ -188,7 +188,6 @@ namespace BombTheBoats
 
         }
 
-        // CB_MyCityOnly_CheckedChanged
         private void CB_MyCityOnly_CheckedChanged(object sender, EventArgs e)
         {
             // GetTheList clears the items itself, so this clear is repeated work. Each checkbox
@@ -197,21 +196,19 @@ namespace BombTheBoats
             GetTheList();
         }
 
-        // CB_MyAgeRange_CheckedChanged
         private void CB_MyAgeRange_CheckedChanged(object sender, EventArgs e)
         {
             LV_PlayersList.Items.Clear();
             GetTheList();
         }
 
-        // CB_MyStateOnly_CheckedChanged
         private void CB_MyStateOnly_CheckedChanged(object sender, EventArgs e)
         {
             LV_PlayersList.Items.Clear();
             GetTheList();
         }
 
-        private void LV_PlayerGames_ColumnClick(object sender, ColumnClickEventArgs e)
+        private void LV_PlayersList_ColumnClick(object sender, ColumnClickEventArgs e)
         {
             // Determine if clicked column is already the column that is being sorted.
             if (e.Column == lvwColumnSorter.SortColumn)
@@ -242,8 +239,7 @@ namespace BombTheBoats
             this.LV_PlayersList.FullRowSelect = true;
         }
 
-        // LV_PlayersList_SelectedIndexChanged_1
-        private void LV_PlayersList_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void LV_PlayersList_SelectedIndexChanged(object sender, EventArgs e)
         {
             // This runs on every selection change, including when the selection is cleared, so
             // there may be no selected row to take.
@@ -267,27 +263,17 @@ namespace BombTheBoats
             // Get the username from the selected TV row
             ListView.SelectedListViewItemCollection lv = this.LV_PlayersList.SelectedItems;
 
-            string a ="";
-            string b = "";
-            string c = "";
-            string d = "";
-            string e1 = "";
-            string f = "";
+            string userName = "";
             // MultiSelect is false in the designer, so this loop sees at most one row and the
             // values from that row are the ones kept.
             foreach (ListViewItem item in lv)
             {
-                a = item.SubItems[0].Text.ToString();
-                b = item.SubItems[1].Text.ToString();
-                c = item.SubItems[2].Text.ToString();
-                d = item.SubItems[3].Text.ToString();
-                e1 = item.SubItems[4].Text.ToString();
-                f = item.SubItems[5].Text.ToString();
+                userName = item.SubItems[0].Text;
             }
 
             // Only the user name column is stored as the second player; trailing padding from a
             // fixed-width database column is trimmed so the name compares equal elsewhere.
-            Class_Globals.Vars.sg_P2_ID = a.TrimEnd();
+            Class_Globals.Vars.sg_P2_ID = userName.TrimEnd();
 
             // Return to the caller
             DialogResult = DialogResult.OK;
@@ -296,7 +282,6 @@ namespace BombTheBoats
             btn_Continue.Visible = true;
         }
 
-        // btn_Continue_Click
         private void btn_Continue_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.OK;

@@ -27,14 +27,14 @@ namespace BombTheBoats
                 return;
             }
 
-            Class_GetConnectInfo cd = new Class_GetConnectInfo();
-            cd.Get_Vars();
-            SqlConnection con = new SqlConnection("user id=" + cd.My_SQL_AdminUserID +
-                                       "; password=" + cd.My_SQL_Password +
-                                       "; server=" + cd.My_SQL_Server +
-                                       ";Trusted_Connection=" + cd.My_SQL_Trusted +
-                                       "; database=" + cd.My_SQL_DataBaseName +
-                                       "; connection timeout=" + cd.My_SQL_TimeOut);
+            Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+            myConnectInfo.Get_Vars();
+            SqlConnection con = new SqlConnection("user id=" + myConnectInfo.My_SQL_AdminUserID +
+                                       "; password=" + myConnectInfo.My_SQL_Password +
+                                       "; server=" + myConnectInfo.My_SQL_Server +
+                                       ";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted +
+                                       "; database=" + myConnectInfo.My_SQL_DataBaseName +
+                                       "; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
             try
             {
                 con.Open();

@@ -23,20 +23,20 @@ namespace BombTheBoats
 
         private void GetTheList()
         {
-            Class_GetConnectInfo cd = new Class_GetConnectInfo();
-            cd.Get_Vars();
-            SqlConnection con = new SqlConnection("user id=" + cd.My_SQL_AdminUserID +
-                                       "; password=" + cd.My_SQL_Password +
-                                       "; server=" + cd.My_SQL_Server +
-                                       ";Trusted_Connection=" + cd.My_SQL_Trusted +
-                                       "; database=" + cd.My_SQL_DataBaseName +
-                                       "; connection timeout=" + cd.My_SQL_TimeOut);
+            Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+            myConnectInfo.Get_Vars();
+            SqlConnection con = new SqlConnection("user id=" + myConnectInfo.My_SQL_AdminUserID +
+                                       "; password=" + myConnectInfo.My_SQL_Password +
+                                       "; server=" + myConnectInfo.My_SQL_Server +
+                                       ";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted +
+                                       "; database=" + myConnectInfo.My_SQL_DataBaseName +
+                                       "; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
             try
             {
                 con.Open();
-                string s1 = "SELECT Stats_UserName, Stats_GamesWon, Stats_GamesLost FROM Games_Statistics" +
+                string querystring = "SELECT Stats_UserName, Stats_GamesWon, Stats_GamesLost FROM Games_Statistics" +
                     " where Stats_Game_ID = 'BombBoats' order by Stats_GamesWon desc";
-                using (SqlCommand cmd = new SqlCommand(s1, con))
+                using (SqlCommand cmd = new SqlCommand(querystring, con))
                 using (SqlDataReader dr = cmd.ExecuteReader())
                 {
                     while (dr.Read())

@@ -88,7 +88,7 @@ namespace BombTheBoats.Tests
                     Reach.Get<CheckBox>(request, filter).Checked = false;
                 }
                 // a selection change that leaves nothing selected picks no player
-                Reach.Call(request, "LV_PlayersList_SelectedIndexChanged_1", null, EventArgs.Empty);
+                Reach.Call(request, "LV_PlayersList_SelectedIndexChanged", null, EventArgs.Empty);
                 Assert.Equal(DialogResult.None, request.DialogResult);
                 Dialogs.WhenMessage(text => { });
                 players.Items.Cast<ListViewItem>().First(i => i.Text == "max").Selected = true;
