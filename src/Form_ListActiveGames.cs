@@ -22,7 +22,7 @@ namespace BombTheBoats
         private System.Windows.Forms.Button btn_Continue;
         private System.Windows.Forms.Button btn_DeleteGame;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.ListView LV_PlayerScores;
+        private System.Windows.Forms.ListView LV_PlayerGames;
         private System.Windows.Forms.ColumnHeader CH_P1;
         private System.Windows.Forms.ColumnHeader CH_P1_Status;
         private System.Windows.Forms.ColumnHeader CH_P2_ID;
@@ -64,7 +64,7 @@ namespace BombTheBoats
             this.btn_Continue = new System.Windows.Forms.Button();
             this.btn_DeleteGame = new System.Windows.Forms.Button();
             this.label2 = new System.Windows.Forms.Label();
-            this.LV_PlayerScores = new System.Windows.Forms.ListView();
+            this.LV_PlayerGames = new System.Windows.Forms.ListView();
             this.CH_P1 = new System.Windows.Forms.ColumnHeader();
             this.CH_P1_Status = new System.Windows.Forms.ColumnHeader();
             this.CH_P2_ID = new System.Windows.Forms.ColumnHeader();
@@ -154,24 +154,24 @@ namespace BombTheBoats
             this.label2.TabIndex = 18;
             this.label2.Text = "Select Player Below";
             // 
-            // LV_PlayerScores
+            // LV_PlayerGames
             // 
-            this.LV_PlayerScores.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-            this.LV_PlayerScores.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.LV_PlayerGames.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            this.LV_PlayerGames.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.CH_P1,
             this.CH_P1_Status,
             this.CH_P2_ID,
             this.CH_P2_Status,
             this.CH_Cols,
             this.CH_Rows});
-            this.LV_PlayerScores.FullRowSelect = true;
-            this.LV_PlayerScores.Location = new System.Drawing.Point(12, 113);
-            this.LV_PlayerScores.MultiSelect = false;
-            this.LV_PlayerScores.Name = "LV_PlayerScores";
-            this.LV_PlayerScores.Size = new System.Drawing.Size(717, 183);
-            this.LV_PlayerScores.TabIndex = 19;
-            this.LV_PlayerScores.UseCompatibleStateImageBehavior = false;
-            this.LV_PlayerScores.SelectedIndexChanged += new System.EventHandler(this.LV_PlayerGames_SelectedIndexChanged);
+            this.LV_PlayerGames.FullRowSelect = true;
+            this.LV_PlayerGames.Location = new System.Drawing.Point(12, 113);
+            this.LV_PlayerGames.MultiSelect = false;
+            this.LV_PlayerGames.Name = "LV_PlayerGames";
+            this.LV_PlayerGames.Size = new System.Drawing.Size(717, 183);
+            this.LV_PlayerGames.TabIndex = 19;
+            this.LV_PlayerGames.UseCompatibleStateImageBehavior = false;
+            this.LV_PlayerGames.SelectedIndexChanged += new System.EventHandler(this.LV_PlayerGames_SelectedIndexChanged);
             // 
             // CH_P1
             // 
@@ -238,7 +238,7 @@ namespace BombTheBoats
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(749, 396);
             this.Controls.Add(this.btn_ClearSelection);
-            this.Controls.Add(this.LV_PlayerScores);
+            this.Controls.Add(this.LV_PlayerGames);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.btn_DeleteGame);
             this.Controls.Add(this.btn_Continue);
@@ -267,7 +267,7 @@ namespace BombTheBoats
         {
             InitializeComponent();
             lvwColumnSorter = new Class_ListViewColumnSorter();
-            LV_PlayerScores.ListViewItemSorter = lvwColumnSorter;
+            LV_PlayerGames.ListViewItemSorter = lvwColumnSorter;
             GetList();
         }
 
@@ -277,7 +277,7 @@ namespace BombTheBoats
         /// </summary>
         private static void AddParam(SqlCommand cmd, string name, object value)
         {
-            cmd.Parameters.AddWithValue(name, value ?? (object)string.Empty);
+            cmd.Parameters.AddWithValue(name, value ?? string.Empty);
         }
 
 
@@ -302,9 +302,9 @@ namespace BombTheBoats
                     {
                         sourceConnection.Open();
                     }
-                    catch (Exception fileX)
+                    catch (Exception ex)
                     {
-                        LB_Message.Text = "Read Error: " + fileX.ToString();
+                        LB_Message.Text = "Read Error: " + ex.ToString();
                         return;
                     }
 
@@ -312,8 +312,7 @@ namespace BombTheBoats
                     myCommand.Connection = sourceConnection;
                     myCommand.CommandType = CommandType.Text;
 
-                    DateTime myDateEntry = new DateTime();
-                    myDateEntry = System.DateTime.Now.ToLocalTime();
+                    DateTime myDateEntry = System.DateTime.Now.ToLocalTime();
 
                     // Matches the pair in either seat, so a request is refused when the opponent
                     // already started a game with this player, not only when this player started
@@ -327,16 +326,16 @@ namespace BombTheBoats
 
                     try
                     {
-                        SqlDataReader reader3 = command.ExecuteReader();
+                        SqlDataReader reader = command.ExecuteReader();
                         try
                         {
                             // The reader must be closed before the insert runs, because a second
                             // command cannot execute on the same connection while a reader is
                             // still open on it.
-                            if (reader3.HasRows == false)
+                            if (reader.HasRows == false)
                             {
-                                reader3.Close();
-                                reader3.Dispose();
+                                reader.Close();
+                                reader.Dispose();
                                 // The literals 'Requested' and 'ResponseNeeded' must stay equal to
                                 // sg_StatusLit_Requested and sg_StatusLit_ResponseNeeded, which
                                 // are written to the globals just after the insert.
@@ -363,13 +362,13 @@ namespace BombTheBoats
                             }
                             else
                             {
-                                LB_Message.Text = "Game/Player entry:  " + Class_Globals.Vars.sg_PlayerUserName + "/" + Class_Globals.Vars.sg_P2_ID + " is already in table list"; ;
+                                LB_Message.Text = "Game/Player entry:  " + Class_Globals.Vars.sg_PlayerUserName + "/" + Class_Globals.Vars.sg_P2_ID + " is already in table list";
 
                             }
                         }
                         finally
                         {
-                            reader3.Dispose();
+                            reader.Dispose();
                         }
 
 
@@ -403,10 +402,10 @@ namespace BombTheBoats
         /// </summary>
         public void GetList()
         {
-            LV_PlayerScores.Items.Clear();
-            LV_PlayerScores.View = System.Windows.Forms.View.Details;
-            LV_PlayerScores.ColumnClick -= new ColumnClickEventHandler(LV_PlayerGames_ColumnClick);
-            LV_PlayerScores.ColumnClick += new ColumnClickEventHandler(LV_PlayerGames_ColumnClick);
+            LV_PlayerGames.Items.Clear();
+            LV_PlayerGames.View = System.Windows.Forms.View.Details;
+            LV_PlayerGames.ColumnClick -= new ColumnClickEventHandler(LV_PlayerGames_ColumnClick);
+            LV_PlayerGames.ColumnClick += new ColumnClickEventHandler(LV_PlayerGames_ColumnClick);
 
             Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
             myConnectInfo.Get_Vars();
@@ -417,9 +416,9 @@ namespace BombTheBoats
             {
                 sourceConnection.Open();
             }
-            catch (Exception fileX)
+            catch (Exception ex)
             {
-                Console.WriteLine(fileX.ToString());
+                Console.WriteLine(ex.ToString());
             }
 
             try
@@ -435,27 +434,27 @@ namespace BombTheBoats
                 AddParam(command, "@PlayerUserName", Class_Globals.Vars.sg_PlayerUserName);
                 try
                 {
-                    SqlDataReader reader9 = command.ExecuteReader();
+                    SqlDataReader reader = command.ExecuteReader();
 
                     try
                     {
                         // Each row becomes: P1 ID, P1 status, P2 ID, P2 status, cols, rows.
                         // LV_PlayerGames_SelectedIndexChanged reads the subitems by these
                         // positions.
-                        while (reader9.Read())
+                        while (reader.Read())
                         {
-                            string P1ID = reader9["GC_UserName"].ToString();
-                            string P2ID = reader9["GC_Player_2"].ToString();
-                            string P1Status = reader9["GC_P1_Status"].ToString();
-                            string P2Status = reader9["GC_P2_Status"].ToString();
-                            LV_PlayerScores.Items.Add(new ListViewItem(new string[] { P1ID, P1Status, P2ID, P2Status, reader9["GC_Cols"].ToString(), reader9["GC_Rows"].ToString() }));
+                            string P1ID = reader["GC_UserName"].ToString();
+                            string P2ID = reader["GC_Player_2"].ToString();
+                            string P1Status = reader["GC_P1_Status"].ToString();
+                            string P2Status = reader["GC_P2_Status"].ToString();
+                            LV_PlayerGames.Items.Add(new ListViewItem(new string[] { P1ID, P1Status, P2ID, P2Status, reader["GC_Cols"].ToString(), reader["GC_Rows"].ToString() }));
 
                         }
 
                     }
                     finally
                     {
-                        reader9.Close();
+                        reader.Close();
                     }
                 }
                 finally
@@ -463,10 +462,10 @@ namespace BombTheBoats
                     command.Dispose();
                 }
             }
-            catch (Exception cancelledException)
+            catch (Exception ex)
             {
 
-                LB_Message.Text = "Read Game Control Failure. Application Locked!... " + cancelledException.ToString();
+                LB_Message.Text = "Read Game Control Failure. Application Locked!... " + ex.ToString();
                 LB_Message.Refresh();
 
             }
@@ -497,9 +496,9 @@ namespace BombTheBoats
             {
                 sourceConnection.Open();
             }
-            catch (Exception fileX)
+            catch (Exception ex)
             {
-                LB_Message.Text = "Read Error: " + fileX.ToString();
+                LB_Message.Text = "Read Error: " + ex.ToString();
             }
             if (LB_Message.Text == "")
             {
@@ -522,26 +521,26 @@ namespace BombTheBoats
                 AddParam(command, "@P2_ID", Class_Globals.Vars.sg_P2_ID);
                 try
                 {
-                    SqlDataReader reader9 = command.ExecuteReader();
+                    SqlDataReader reader = command.ExecuteReader();
 
                     try
                     {
-                        while (reader9.Read())
+                        while (reader.Read())
                         {
                             bEmailNeedsToBeSent = true;
-                            P1ID = reader9["GC_UserName"].ToString();
-                            P2EmailAddress = reader9["PL_EmailAddr1"].ToString();
+                            P1ID = reader["GC_UserName"].ToString();
+                            P2EmailAddress = reader["PL_EmailAddr1"].ToString();
                            
                         }
                     }
                     finally
                     {
-                        reader9.Close();
+                        reader.Close();
                     }
                 }
-                catch (Exception readX)
+                catch (Exception ex)
                 {
-                    LB_Message.Text = "Read Error: " + readX.ToString();
+                    LB_Message.Text = "Read Error: " + ex.ToString();
                 }
                 finally
                 {
@@ -606,9 +605,9 @@ namespace BombTheBoats
             {
                 sourceConnection.Open();
             }
-            catch (Exception fileX)
+            catch (Exception ex)
             {
-                LB_Message.Text = "Read Error: " + fileX.ToString();
+                LB_Message.Text = "Read Error: " + ex.ToString();
             }
             if (LB_Message.Text == "")
             {
@@ -633,9 +632,9 @@ namespace BombTheBoats
                    
 
                 }
-               catch (Exception z)
+               catch (Exception ex)
                 {
-                    LB_Message.Text = "Update GamesControl Error: " + z.ToString();
+                    LB_Message.Text = "Update GamesControl Error: " + ex.ToString();
                 }
 
                 sourceConnection.Close();
@@ -660,9 +659,9 @@ namespace BombTheBoats
             {
                 sourceConnection.Open();
             }
-            catch (Exception fileX)
+            catch (Exception ex)
             {
-                LB_Message.Text = fileX.ToString();
+                LB_Message.Text = ex.ToString();
             }
 
             if (LB_Message.Text == "")
@@ -755,8 +754,8 @@ namespace BombTheBoats
             }
 
 
-            LV_PlayerScores.Sort();
-            LV_PlayerScores.FullRowSelect = true;
+            LV_PlayerGames.Sort();
+            LV_PlayerGames.FullRowSelect = true;
 
 
         }
@@ -770,7 +769,7 @@ namespace BombTheBoats
             {
                 bListViewSelected = true;
                 btn_ClearSelection.Visible = true;
-                ListView.SelectedListViewItemCollection lvc = LV_PlayerScores.SelectedItems;
+                ListView.SelectedListViewItemCollection lvc = LV_PlayerGames.SelectedItems;
                 string P1ID = "";
                 string P1Stat = "";
                 string P2ID = "";
@@ -782,12 +781,12 @@ namespace BombTheBoats
                 // strings stay empty and Convert.ToInt32 below throws on them.
                 foreach (ListViewItem lv in lvc)
                 {
-                    P1ID = lv.SubItems[0].Text.ToString();
-                    P1Stat = lv.SubItems[1].Text.ToString();
-                    P2ID = lv.SubItems[2].Text.ToString();
-                    P2Stat = lv.SubItems[3].Text.ToString();
-                    sCols = lv.SubItems[4].Text.ToString();
-                    sRows = lv.SubItems[5].Text.ToString();
+                    P1ID = lv.SubItems[0].Text;
+                    P1Stat = lv.SubItems[1].Text;
+                    P2ID = lv.SubItems[2].Text;
+                    P2Stat = lv.SubItems[3].Text;
+                    sCols = lv.SubItems[4].Text;
+                    sRows = lv.SubItems[5].Text;
 
                 }
 

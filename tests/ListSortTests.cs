@@ -13,7 +13,7 @@ namespace BombTheBoats.Tests
             using (var form = new Form_ListActiveGames())
             {
                 form.Show();
-                var list = Reach.Get<ListView>(form, "LV_PlayerScores");
+                var list = Reach.Get<ListView>(form, "LV_PlayerGames");
                 list.Items.Clear();
                 list.Items.Add(new ListViewItem(new[] { "bob", "Requested", "carl", "ResponseNeeded", "14", "10" }));
                 list.Items.Add(new ListViewItem(new[] { "amy", "Played", "dan", "ResponseNeeded", "12", "9" }));

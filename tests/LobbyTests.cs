@@ -49,7 +49,7 @@ namespace BombTheBoats.Tests
 
         static void Select(Form_ListActiveGames lobby, string p2)
         {
-            Reach.Get<ListView>(lobby, "LV_PlayerScores").Items.Cast<ListViewItem>().First(i => i.SubItems[2].Text == p2).Selected = true;
+            Reach.Get<ListView>(lobby, "LV_PlayerGames").Items.Cast<ListViewItem>().First(i => i.SubItems[2].Text == p2).Selected = true;
         }
 
         [Fact]
@@ -62,7 +62,7 @@ namespace BombTheBoats.Tests
             int open = Dialogs.OpenConnections();
             using (var lobby = OpenLobby())
             {
-                var rows = Rows(Reach.Get<ListView>(lobby, "LV_PlayerScores")).OrderBy(r => r[0]).ToArray();
+                var rows = Rows(Reach.Get<ListView>(lobby, "LV_PlayerGames")).OrderBy(r => r[0]).ToArray();
                 Assert.Equal(new[] { "lou", "Requested", "max", "ResponseNeeded", "12", "9" }, rows[0]);
                 Assert.Equal(new[] { "ned", "Requested", "lou", "ResponseNeeded", "12", "9" }, rows[1]);
                 Assert.Equal(2, rows.Length);
@@ -195,7 +195,7 @@ namespace BombTheBoats.Tests
             {
                 Select(lobby, "ola");
                 Dialogs.Click(lobby, "btn_DeleteGame");
-                Assert.Empty(Rows(Reach.Get<ListView>(lobby, "LV_PlayerScores")));
+                Assert.Empty(Rows(Reach.Get<ListView>(lobby, "LV_PlayerGames")));
             }
             Assert.Equal(open, Dialogs.OpenConnections());
             Assert.Empty(Dialogs.Sql("select * from Games_Control where GC_UserName = 'lou'"));

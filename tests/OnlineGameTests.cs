@@ -32,7 +32,7 @@ namespace BombTheBoats.Tests
             });
             Dialogs.When<Form_ListActiveGames>(lobby =>
             {
-                Reach.Get<ListView>(lobby, "LV_PlayerScores").Items[0].Selected = true;
+                Reach.Get<ListView>(lobby, "LV_PlayerGames").Items[0].Selected = true;
                 Dialogs.Click(lobby, "btn_Continue");
             });
             Dialogs.When<Form_CreateMyShips>(ships => Dialogs.Click(ships, "btn_Continue"));
