@@ -104,7 +104,7 @@ namespace BombTheBoats
         int                 positionsCreated = 0;
         int                 roundsLeft = 0;
         int                 iSonarCnt = 0;
-        int                 vH1_setupCnt = 0;
+        int                 vehicleSetupCnt = 0;
 
         // stopwatch
         int                 countSecond = 0;
@@ -168,13 +168,13 @@ namespace BombTheBoats
                 LB_MessageIsTo.Visible = false;
                 TB_ScreenMessage.Visible = false;
                 // Set up the computer random start
-                vH1_setupCnt = 0;
-                while (vH1_setupCnt < 3)
+                vehicleSetupCnt = 0;
+                while (vehicleSetupCnt < 3)
                 {
                     RandomlyPlaceHorVehicles();
                 }
-                vH1_setupCnt = 0;
-                while (vH1_setupCnt < 3)
+                vehicleSetupCnt = 0;
+                while (vehicleSetupCnt < 3)
                 {
                     RandomlyPlaceVerVehicles();
                 }
@@ -263,7 +263,7 @@ namespace BombTheBoats
                         }
                     }
                 }
-                vH1_setupCnt++;
+                vehicleSetupCnt++;
             }
         }
 
@@ -311,7 +311,7 @@ namespace BombTheBoats
                     }
 
                 }
-                vH1_setupCnt++;
+                vehicleSetupCnt++;
             }
 
         }
@@ -1300,7 +1300,7 @@ namespace BombTheBoats
             this.LL_Sponsor03.TabIndex = 40;
             this.LL_Sponsor03.TabStop = true;
             this.LL_Sponsor03.Text = "linkLabel1";
-            this.LL_Sponsor03.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+            this.LL_Sponsor03.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LL_Sponsor03_LinkClicked);
             // 
             // BombTheBoatsForm
             // 
@@ -1763,14 +1763,14 @@ namespace BombTheBoats
         private void LookForOceanLayout()
         {
             LB_PW_Failure.Text = "";
-            Class_GetConnectInfo myConnection = new Class_GetConnectInfo();
-            myConnection.Get_Vars();
-            SqlConnection conn = new SqlConnection(@"user id=" + myConnection.My_SQL_AdminUserID
-                                                  + @"; password=" + myConnection.My_SQL_Password
-                                                  + @"; server=" + myConnection.My_SQL_Server
-                                                  + @";Trusted_Connection=" + myConnection.My_SQL_Trusted
-                                                  + @"; database=" + myConnection.My_SQL_DataBaseName
-                                                  + @"; connection timeout=" + myConnection.My_SQL_TimeOut);
+            Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+            myConnectInfo.Get_Vars();
+            SqlConnection conn = new SqlConnection(@"user id=" + myConnectInfo.My_SQL_AdminUserID
+                                                  + @"; password=" + myConnectInfo.My_SQL_Password
+                                                  + @"; server=" + myConnectInfo.My_SQL_Server
+                                                  + @";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted
+                                                  + @"; database=" + myConnectInfo.My_SQL_DataBaseName
+                                                  + @"; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
 
             try
             {
@@ -1905,14 +1905,14 @@ namespace BombTheBoats
         private void LookForOceanLayout_MO()
         {
             LB_PW_Failure.Text = "";
-            Class_GetConnectInfo myConnection = new Class_GetConnectInfo();
-            myConnection.Get_Vars();
-            SqlConnection conn = new SqlConnection(@"user id=" + myConnection.My_SQL_AdminUserID
-                                                  + @"; password=" + myConnection.My_SQL_Password
-                                                  + @"; server=" + myConnection.My_SQL_Server
-                                                  + @";Trusted_Connection=" + myConnection.My_SQL_Trusted
-                                                  + @"; database=" + myConnection.My_SQL_DataBaseName
-                                                  + @"; connection timeout=" + myConnection.My_SQL_TimeOut);
+            Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+            myConnectInfo.Get_Vars();
+            SqlConnection conn = new SqlConnection(@"user id=" + myConnectInfo.My_SQL_AdminUserID
+                                                  + @"; password=" + myConnectInfo.My_SQL_Password
+                                                  + @"; server=" + myConnectInfo.My_SQL_Server
+                                                  + @";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted
+                                                  + @"; database=" + myConnectInfo.My_SQL_DataBaseName
+                                                  + @"; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
 
             try
             {
@@ -2055,24 +2055,24 @@ namespace BombTheBoats
                 }
             }
 
-            Class_GetConnectInfo myConnection = new Class_GetConnectInfo();
-            myConnection.Get_Vars();
-            SqlConnection conn = new SqlConnection(@"user id=" + myConnection.My_SQL_AdminUserID
-                                                  + @"; password=" + myConnection.My_SQL_Password
-                                                  + @"; server=" + myConnection.My_SQL_Server
-                                                  + @";Trusted_Connection=" + myConnection.My_SQL_Trusted
-                                                  + @"; database=" + myConnection.My_SQL_DataBaseName
-                                                  + @"; connection timeout=" + myConnection.My_SQL_TimeOut);
+            Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+            myConnectInfo.Get_Vars();
+            SqlConnection conn = new SqlConnection(@"user id=" + myConnectInfo.My_SQL_AdminUserID
+                                                  + @"; password=" + myConnectInfo.My_SQL_Password
+                                                  + @"; server=" + myConnectInfo.My_SQL_Server
+                                                  + @";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted
+                                                  + @"; database=" + myConnectInfo.My_SQL_DataBaseName
+                                                  + @"; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
 
             if (openIt)
             {
                 // Open the UPDATE db
-                SqlConnection conn_Update = new SqlConnection(@"user id=" + myConnection.My_SQL_AdminUserID
-                                                    + @"; password=" + myConnection.My_SQL_Password
-                                                    + @"; server=" + myConnection.My_SQL_Server
-                                                    + @";Trusted_Connection=" + myConnection.My_SQL_Trusted
-                                                    + @"; database=" + myConnection.My_SQL_DataBaseName
-                                                    + @"; connection timeout=" + myConnection.My_SQL_TimeOut);
+                SqlConnection conn_Update = new SqlConnection(@"user id=" + myConnectInfo.My_SQL_AdminUserID
+                                                    + @"; password=" + myConnectInfo.My_SQL_Password
+                                                    + @"; server=" + myConnectInfo.My_SQL_Server
+                                                    + @";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted
+                                                    + @"; database=" + myConnectInfo.My_SQL_DataBaseName
+                                                    + @"; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
                 try
                 {
                     conn.Open();
@@ -2449,14 +2449,14 @@ namespace BombTheBoats
                 LB_WaitCount.Text = "Waiting Opponent: " + iCountInquirysPerformed.ToString();
                 LB_WaitCount.Visible = true;
 
-                Class_GetConnectInfo myConnection = new Class_GetConnectInfo();
-                myConnection.Get_Vars();
-                SqlConnection conn = new SqlConnection(@"user id=" + myConnection.My_SQL_AdminUserID
-                                                      + @"; password=" + myConnection.My_SQL_Password
-                                                      + @"; server=" + myConnection.My_SQL_Server
-                                                      + @";Trusted_Connection=" + myConnection.My_SQL_Trusted
-                                                      + @"; database=" + myConnection.My_SQL_DataBaseName
-                                                      + @"; connection timeout=" + myConnection.My_SQL_TimeOut);
+                Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+                myConnectInfo.Get_Vars();
+                SqlConnection conn = new SqlConnection(@"user id=" + myConnectInfo.My_SQL_AdminUserID
+                                                      + @"; password=" + myConnectInfo.My_SQL_Password
+                                                      + @"; server=" + myConnectInfo.My_SQL_Server
+                                                      + @";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted
+                                                      + @"; database=" + myConnectInfo.My_SQL_DataBaseName
+                                                      + @"; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
 
                 try
                 {
@@ -2535,14 +2535,14 @@ namespace BombTheBoats
             string holdVersion = "";
             string holdVersionMessage = "";
 
-            Class_GetConnectInfo myConnection = new Class_GetConnectInfo();
-            myConnection.Get_Vars();
-            SqlConnection conn = new SqlConnection(@"user id=" + myConnection.My_SQL_AdminUserID
-                                                  + @"; password=" + myConnection.My_SQL_Password
-                                                  + @"; server=" + myConnection.My_SQL_Server
-                                                  + @";Trusted_Connection=" + myConnection.My_SQL_Trusted
-                                                  + @"; database=" + myConnection.My_SQL_DataBaseName
-                                                  + @"; connection timeout=" + myConnection.My_SQL_TimeOut);
+            Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+            myConnectInfo.Get_Vars();
+            SqlConnection conn = new SqlConnection(@"user id=" + myConnectInfo.My_SQL_AdminUserID
+                                                  + @"; password=" + myConnectInfo.My_SQL_Password
+                                                  + @"; server=" + myConnectInfo.My_SQL_Server
+                                                  + @";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted
+                                                  + @"; database=" + myConnectInfo.My_SQL_DataBaseName
+                                                  + @"; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
 
             try
             {
@@ -2685,14 +2685,14 @@ namespace BombTheBoats
 
             if (sdiskargs != "")
             {
-                Class_GetConnectInfo myConnection = new Class_GetConnectInfo();
-                myConnection.Get_Vars();
-                SqlConnection conn = new SqlConnection(@"user id=" + myConnection.My_SQL_AdminUserID
-                                                      + @"; password=" + myConnection.My_SQL_Password
-                                                      + @"; server=" + myConnection.My_SQL_Server
-                                                      + @";Trusted_Connection=" + myConnection.My_SQL_Trusted
-                                                      + @"; database=" + myConnection.My_SQL_DataBaseName
-                                                      + @"; connection timeout=" + myConnection.My_SQL_TimeOut);
+                Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+                myConnectInfo.Get_Vars();
+                SqlConnection conn = new SqlConnection(@"user id=" + myConnectInfo.My_SQL_AdminUserID
+                                                      + @"; password=" + myConnectInfo.My_SQL_Password
+                                                      + @"; server=" + myConnectInfo.My_SQL_Server
+                                                      + @";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted
+                                                      + @"; database=" + myConnectInfo.My_SQL_DataBaseName
+                                                      + @"; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
 
                 try
                 {
@@ -2828,14 +2828,14 @@ namespace BombTheBoats
             {
                 LB_Clock.Visible = false;
                 LB_Elapsed.Visible = false;
-                Class_GetConnectInfo myConnection = new Class_GetConnectInfo();
-                myConnection.Get_Vars();
-                SqlConnection conn = new SqlConnection(@"user id=" + myConnection.My_SQL_AdminUserID
-                                                      + @"; password=" + myConnection.My_SQL_Password
-                                                      + @"; server=" + myConnection.My_SQL_Server
-                                                      + @";Trusted_Connection=" + myConnection.My_SQL_Trusted
-                                                      + @"; database=" + myConnection.My_SQL_DataBaseName
-                                                      + @"; connection timeout=" + myConnection.My_SQL_TimeOut);
+                Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+                myConnectInfo.Get_Vars();
+                SqlConnection conn = new SqlConnection(@"user id=" + myConnectInfo.My_SQL_AdminUserID
+                                                      + @"; password=" + myConnectInfo.My_SQL_Password
+                                                      + @"; server=" + myConnectInfo.My_SQL_Server
+                                                      + @";Trusted_Connection=" + myConnectInfo.My_SQL_Trusted
+                                                      + @"; database=" + myConnectInfo.My_SQL_DataBaseName
+                                                      + @"; connection timeout=" + myConnectInfo.My_SQL_TimeOut);
 
                 try
                 {
@@ -2954,7 +2954,7 @@ namespace BombTheBoats
             OpenMyOceanView();
         }
 
-        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void LL_Sponsor03_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
         }
 

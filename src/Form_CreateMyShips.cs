@@ -17,7 +17,7 @@ namespace BombTheBoats
         private int drawFormWidth = 700;
         PictureBox[,] pb2d_BoardPics;
         string[,] sa2d_Board_Veh_Stats;
-        int vH1_setupCnt = 0;
+        int vehicleSetupCnt = 0;
         int squareSize = 30;
         int torpedoesNeeded = 0;
         int positionsCreated = 0;
@@ -60,18 +60,18 @@ namespace BombTheBoats
         {
             LB_Message.Text = ""; 
 
-            Class_GetConnectInfo c_Conn = new Class_GetConnectInfo();
-            c_Conn.Get_Vars();
+            Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+            myConnectInfo.Get_Vars();
 
 
-            string myConnection = "user id=" + c_Conn.My_SQL_AdminUserID + "; " +
-                                    "password=" + c_Conn.My_SQL_Password + "; " +
-                                    "server=" + c_Conn.My_SQL_Server + ";" +
-                                    "Trusted_Connection=" + c_Conn.My_SQL_Trusted + "; " +
-                                    "database=" + c_Conn.My_SQL_DataBaseName + "; " +
-                                    "connection timeout=" + c_Conn.My_SQL_TimeOut;
+            string connectionString = "user id=" + myConnectInfo.My_SQL_AdminUserID + "; " +
+                                    "password=" + myConnectInfo.My_SQL_Password + "; " +
+                                    "server=" + myConnectInfo.My_SQL_Server + ";" +
+                                    "Trusted_Connection=" + myConnectInfo.My_SQL_Trusted + "; " +
+                                    "database=" + myConnectInfo.My_SQL_DataBaseName + "; " +
+                                    "connection timeout=" + myConnectInfo.My_SQL_TimeOut;
 
-            SqlConnection myConn = new SqlConnection(myConnection);
+            SqlConnection myConn = new SqlConnection(connectionString);
             try { myConn.Open(); }
             catch (Exception myError) { LB_Message.Text = "Error: " + myError.ToString(); }
 
@@ -171,16 +171,16 @@ namespace BombTheBoats
             // occupied checks depend on.
             sa2d_Board_Veh_Stats = new string[Class_Globals.Vars.board_Cols, Class_Globals.Vars.board_Rows];
 
-            vH1_setupCnt = 0;
+            vehicleSetupCnt = 0;
 
-            while (vH1_setupCnt < 3)
+            while (vehicleSetupCnt < 3)
             {
                 RandomlyPlaceHorVehicles();
             }
 
-            vH1_setupCnt = 0;
+            vehicleSetupCnt = 0;
 
-            while (vH1_setupCnt < 3)
+            while (vehicleSetupCnt < 3)
             {
                 RandomlyPlaceVerVehicles();
             }
@@ -268,7 +268,7 @@ namespace BombTheBoats
 
                 // The counter only advances on a successful placement. The caller's loop runs
                 // until three boats fit, so a board too small for three boats never exits.
-                vH1_setupCnt++;
+                vehicleSetupCnt++;
             }
         }
         public void RandomlyPlaceVerVehicles()
@@ -302,7 +302,7 @@ namespace BombTheBoats
                     torpedoesNeeded++;
                 }
 
-                vH1_setupCnt++;
+                vehicleSetupCnt++;
             }
         }
 
@@ -363,17 +363,17 @@ namespace BombTheBoats
         private void LookForOceanLayout()
 
         {
-            Class_GetConnectInfo c_Conn = new Class_GetConnectInfo();
-            c_Conn.Get_Vars();
+            Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+            myConnectInfo.Get_Vars();
 
-            string myConnection = "user id=" + c_Conn.My_SQL_AdminUserID + "; " +
-                                    "password=" + c_Conn.My_SQL_Password + "; " +
-                                    "server=" + c_Conn.My_SQL_Server + ";" +
-                                    "Trusted_Connection=" + c_Conn.My_SQL_Trusted + "; " +
-                                    "database=" + c_Conn.My_SQL_DataBaseName + "; " +
-                                    "connection timeout=" + c_Conn.My_SQL_TimeOut;
+            string connectionString = "user id=" + myConnectInfo.My_SQL_AdminUserID + "; " +
+                                    "password=" + myConnectInfo.My_SQL_Password + "; " +
+                                    "server=" + myConnectInfo.My_SQL_Server + ";" +
+                                    "Trusted_Connection=" + myConnectInfo.My_SQL_Trusted + "; " +
+                                    "database=" + myConnectInfo.My_SQL_DataBaseName + "; " +
+                                    "connection timeout=" + myConnectInfo.My_SQL_TimeOut;
 
-            SqlConnection myConn = new SqlConnection(myConnection);
+            SqlConnection myConn = new SqlConnection(connectionString);
 
             try { myConn.Open(); }
             catch (Exception myError) { LB_Message.Text = "Error: Open BTB " + myError.ToString(); return; }
@@ -475,18 +475,18 @@ namespace BombTheBoats
             }
  
 
-            Class_GetConnectInfo c_Conn = new Class_GetConnectInfo();
-            c_Conn.Get_Vars();
+            Class_GetConnectInfo myConnectInfo = new Class_GetConnectInfo();
+            myConnectInfo.Get_Vars();
 
 
-            string myConnection = "user id=" + c_Conn.My_SQL_AdminUserID + "; " +
-                                    "password=" + c_Conn.My_SQL_Password + "; " +
-                                    "server=" + c_Conn.My_SQL_Server + ";" +
-                                    "Trusted_Connection=" + c_Conn.My_SQL_Trusted + "; " +
-                                    "database=" + c_Conn.My_SQL_DataBaseName + "; " +
-                                    "connection timeout=" + c_Conn.My_SQL_TimeOut;
+            string connectionString = "user id=" + myConnectInfo.My_SQL_AdminUserID + "; " +
+                                    "password=" + myConnectInfo.My_SQL_Password + "; " +
+                                    "server=" + myConnectInfo.My_SQL_Server + ";" +
+                                    "Trusted_Connection=" + myConnectInfo.My_SQL_Trusted + "; " +
+                                    "database=" + myConnectInfo.My_SQL_DataBaseName + "; " +
+                                    "connection timeout=" + myConnectInfo.My_SQL_TimeOut;
 
-            SqlConnection myConn = new SqlConnection(myConnection);
+            SqlConnection myConn = new SqlConnection(connectionString);
             try { myConn.Open(); }
             catch (Exception myError) { LB_Message.Text = "Error: " + myError.ToString(); }
 
@@ -501,13 +501,13 @@ namespace BombTheBoats
                     if (Class_Globals.Vars.sg_P1_ID == Class_Globals.Vars.sg_PlayerUserName)
                     {
                         SqlCommand myCommand = new SqlCommand("INSERT INTO BTB_Player_2_Boards  (P2_ID_UserName,P2_P1_UserName,P2_Type,P2_Create_Date,P2_Message,P2_Game_ID,P2_StringArray) values(" +
-                            "@P2_ID,@P1_ID,'VEH',@CreateDate,@Message, 'BombBoats',@VarBinary)", myConn);
+                            "@P2_ID,@P1_ID,'VEH',@CreateDate,@Message, 'BombBoats',@StringArray)", myConn);
                         myCommand.Parameters.AddWithValue("@P2_ID", Class_Globals.Vars.sg_P2_ID ?? "");
                         myCommand.Parameters.AddWithValue("@P1_ID", Class_Globals.Vars.sg_P1_ID ?? "");
                         myCommand.Parameters.AddWithValue("@CreateDate", todaysDate);
                         myCommand.Parameters.AddWithValue("@Message", TB_MessageToOpp.Text);
-                        myCommand.Parameters.Add("@VarBinary", SqlDbType.NChar);
-                        myCommand.Parameters["@VarBinary"].Value = sa2d_String;
+                        myCommand.Parameters.Add("@StringArray", SqlDbType.NChar);
+                        myCommand.Parameters["@StringArray"].Value = sa2d_String;
                         myCommand.ExecuteNonQuery();
 
                         // The Games_Control row is keyed by the initiating user (P1) and their second
@@ -528,13 +528,13 @@ namespace BombTheBoats
                     else
                     {
                         SqlCommand myCommand = new SqlCommand("INSERT INTO BTB_Player_1_Boards  (P1_ID_UserName,P1_P2_UserName,P1_Type,P1_Create_Date,P1_Message,P1_Game_ID,P1_StringArray) values(" +
-                          "@P1_ID,@P2_ID,'VEH',@CreateDate,@Message, 'BombBoats',@VarBinary)", myConn);
+                          "@P1_ID,@P2_ID,'VEH',@CreateDate,@Message, 'BombBoats',@StringArray)", myConn);
                         myCommand.Parameters.AddWithValue("@P1_ID", Class_Globals.Vars.sg_P1_ID ?? "");
                         myCommand.Parameters.AddWithValue("@P2_ID", Class_Globals.Vars.sg_P2_ID ?? "");
                         myCommand.Parameters.AddWithValue("@CreateDate", todaysDate);
                         myCommand.Parameters.AddWithValue("@Message", TB_MessageToOpp.Text);
-                        myCommand.Parameters.Add("@VarBinary", SqlDbType.NChar);
-                        myCommand.Parameters["@VarBinary"].Value = sa2d_String;
+                        myCommand.Parameters.Add("@StringArray", SqlDbType.NChar);
+                        myCommand.Parameters["@StringArray"].Value = sa2d_String;
                         myCommand.ExecuteNonQuery();
 
                         SqlCommand myCommand2 = new SqlCommand("UPDATE Games_Control Set GC_P2_Status = 'Requested', GC_P1_Status = 'ResponseNeeded', GC_LastUpDt_Date = @LastUpDt"

@@ -153,9 +153,9 @@ namespace BombTheBoats
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             { Form.ActiveForm.Activate(); }
-            Form tc = new Form_About();
-            tc.ShowDialog();
-            tc.Dispose();
+            Form aboutForm = new Form_About();
+            aboutForm.ShowDialog();
+            aboutForm.Dispose();
         }
 
         private void overviewToolStripMenuItem_Click(object sender, EventArgs e)
