@@ -228,8 +228,8 @@ namespace BombTheBoats
             int rnd_Row = random.Next(0, Class_Globals.Vars.board_Rows);
 
             int[] int2d_Vehicle_Start_Horiz_xyCell = new int[] { 
-                System.Convert.ToInt32(rnd_Col),
-                System.Convert.ToInt32(rnd_Row)
+                rnd_Col,
+                rnd_Row
             };
 
             // Check for overlap
@@ -275,8 +275,8 @@ namespace BombTheBoats
             int rnd_Row = random.Next(0, Class_Globals.Vars.board_Rows + 1 - rnd_Type);
 
             int[] int2d_Vehicle_Start_Ver_xyCell = new int[] { 
-                System.Convert.ToInt32(rnd_Col),
-                System.Convert.ToInt32(rnd_Row)
+                rnd_Col,
+                rnd_Row
             };
 
             // Check for overlap
@@ -2140,8 +2140,7 @@ namespace BombTheBoats
                         command.Connection = conn;
                         command.Transaction = transaction;
 
-                        DateTime now = default(DateTime);
-                        now = System.DateTime.Now.ToLocalTime();
+                        DateTime now = System.DateTime.Now.ToLocalTime();
 
                         if (TB_MessageToOpp.Text.Length == 0)
                         {
@@ -2469,12 +2468,6 @@ namespace BombTheBoats
                     return;
                 }
 
-                SqlCommand command = new SqlCommand();
-                command.Connection = conn;
-                command.CommandType = System.Data.CommandType.Text;
-                DateTime now = default(DateTime);
-                now = System.DateTime.Now.ToLocalTime();
-
                 string sqlCommand = "SELECT * FROM Games_Control  where (GC_UserName = @P1_ID" +
                                     " and GC_Player_2 = @P2_ID" +
                                     "   and GC_Game_ID = 'BombBoats')";
@@ -2553,16 +2546,7 @@ namespace BombTheBoats
                 System.Console.WriteLine(ex.ToString());
             }
 
-            SqlCommand command = new SqlCommand();
-            command.Connection = conn;
-            command.CommandType = System.Data.CommandType.Text;
-            DateTime now = default(DateTime);
-            now = System.DateTime.Now.ToLocalTime();
-
             string sqlCommand = "SELECT * FROM Games_AvailableMaster  where (GA_ID = 'BombBoats')";
-
-            holdVersion = "";
-            holdVersionMessage = "";
 
             using (conn)
             using (SqlCommand myCommand = new SqlCommand(sqlCommand, conn))
@@ -2578,8 +2562,7 @@ namespace BombTheBoats
                             holdVersionMessage = myReader["GA_Version_Info"].ToString().Replace("#VVV",holdVersion);
 
 
-                            Byte[] data = new Byte[0];
-                            data = myReader["GA_Advertiser_01"] as Byte[];
+                            Byte[] data = myReader["GA_Advertiser_01"] as Byte[];
                             if (data == null)
                             {
                             }
@@ -2710,8 +2693,7 @@ namespace BombTheBoats
                         SqlCommand command = new SqlCommand();
                         command.Connection = conn;
                         command.CommandType = System.Data.CommandType.Text;
-                        DateTime now = default(DateTime);
-                        now = System.DateTime.Now.ToLocalTime();
+                        DateTime now = System.DateTime.Now.ToLocalTime();
                         string sqlCommand = "select Win_Cmp_ID from Win_Computers where Win_Cmp_ID = @Cmp_ID" +
                                             "   and Win_Cmp_UserName = @UserName ";
                         SqlCommand myCommand = new SqlCommand(sqlCommand, conn);
@@ -2755,7 +2737,7 @@ namespace BombTheBoats
                     }
                     catch (System.Exception ex)
                     {
-                        LB_PW_Failure.Text = "SQL Error: " + ex.Message.ToString();
+                        LB_PW_Failure.Text = "SQL Error: " + ex.Message;
                     }
                     finally
                     {

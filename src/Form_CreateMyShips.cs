@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using System.Management;
 
 
 namespace BombTheBoats
@@ -82,8 +81,7 @@ namespace BombTheBoats
 
                 try
                 {
-                    DateTime todaysDate = new DateTime();
-                    todaysDate = DateTime.Now.ToLocalTime();
+                    DateTime todaysDate = DateTime.Now.ToLocalTime();
 
                     // P1's layout lives in the player 2 table and the other way round, matching
                     // LookForOceanLayout.
@@ -241,7 +239,7 @@ namespace BombTheBoats
             int myStartRow = myRand.Next(0, Class_Globals.Vars.board_Rows);
             // The board array is indexed [column, row], so element 0 is the start column and
             // element 1 the start row.
-            int[] myStart = { Convert.ToInt32(myStartCol), Convert.ToInt32(myStartRow) };
+            int[] myStart = { myStartCol, myStartRow };
 
             // The whole span is checked before any cell is written, so a rejected placement leaves
             // the board untouched and the caller simply tries again.
@@ -281,7 +279,7 @@ namespace BombTheBoats
             // Same bound as the horizontal case, applied to rows. Example: 8 rows and a size 5
             // boat give starts 0..3, so the boat fills rows 3..7 at the latest.
             int myStartRow = myRand.Next(0, Class_Globals.Vars.board_Rows + 1 - vehSize);
-            int[] myStart = { Convert.ToInt32(myStartCol), Convert.ToInt32(myStartRow) };
+            int[] myStart = { myStartCol, myStartRow };
 
             bool occupied = false;
             for (int i = 0; i < vehSize; i++)
@@ -495,8 +493,7 @@ namespace BombTheBoats
 
                 try
                 {
-                    DateTime todaysDate = new DateTime(); 
-                    todaysDate = DateTime.Now.ToLocalTime();  
+                    DateTime todaysDate = DateTime.Now.ToLocalTime();
 
                     if (Class_Globals.Vars.sg_P1_ID == Class_Globals.Vars.sg_PlayerUserName)
                     {

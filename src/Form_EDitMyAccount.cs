@@ -467,7 +467,6 @@ namespace BombTheBoats
                 var getConnectInfo = new Class_GetConnectInfo();
                 getConnectInfo.Get_Vars();
 
-                SqlConnection connection = null;
                 string connectionString =
                    "user id=" +
                    getConnectInfo.My_SQL_AdminUserID +
@@ -482,7 +481,7 @@ namespace BombTheBoats
                    "; connection timeout=" +
                    getConnectInfo.My_SQL_TimeOut;
 
-                connection = new SqlConnection(connectionString);
+                SqlConnection connection = new SqlConnection(connectionString);
 
                 try
                 {
@@ -497,10 +496,9 @@ namespace BombTheBoats
                 {
                     try
                     {
-                        var reader = (SqlDataReader)null;
                         var cmd = new SqlCommand("select * from Players where PL_EmailAddr1 = @EmailAddr", connection);
                         cmd.Parameters.AddWithValue("@EmailAddr", TB_EmailAddr.Text);
-                        reader = cmd.ExecuteReader();
+                        var reader = cmd.ExecuteReader();
                         bool bEmailInUse = false;
                         if (reader.Read())
                         {
@@ -519,8 +517,7 @@ namespace BombTheBoats
                             var command = new SqlCommand();
                             command.Connection = connection;
                             command.CommandType = System.Data.CommandType.Text;
-                            DateTime timeNow = new DateTime();
-                            timeNow = DateTime.Now.ToLocalTime();
+                            DateTime timeNow = DateTime.Now.ToLocalTime();
 
                             command.CommandText = "Update Players Set PL_FirstName = @FirstName" +
                                                 ", PL_City = @City" +
@@ -638,7 +635,6 @@ namespace BombTheBoats
             var getConnectInfo = new Class_GetConnectInfo();
             getConnectInfo.Get_Vars();
 
-            SqlConnection connection = null;
             string connectionString =
                "user id=" +
                getConnectInfo.My_SQL_AdminUserID +
@@ -653,7 +649,7 @@ namespace BombTheBoats
                "; connection timeout=" +
                getConnectInfo.My_SQL_TimeOut;
 
-            connection = new SqlConnection(connectionString);
+            SqlConnection connection = new SqlConnection(connectionString);
 
             try
             {

@@ -13,7 +13,7 @@ namespace BombTheBoats
             LB_PW.Enabled = false;
             LB_UserName.Enabled = false;
             tb_Password.Enabled = false;
-            tb_UserName.Enabled = false; ;
+            tb_UserName.Enabled = false;
             btn_SignIn_Go.Enabled = false ;
             btn_SignIn_Go.Visible = false;
             btn_Register.Enabled = false;
@@ -37,11 +37,10 @@ namespace BombTheBoats
                 else
                 {
                     //--------------GetConnectioninfo---------------
-                    string strConn = "";
                     Class_GetConnectInfo l_oGetConn = new Class_GetConnectInfo();
 
                     l_oGetConn.Get_Vars();
-                    strConn = "user id=" + l_oGetConn.My_SQL_AdminUserID +
+                    string strConn = "user id=" + l_oGetConn.My_SQL_AdminUserID +
                                 "; password=" + l_oGetConn.My_SQL_Password +
                                 "; server=" + l_oGetConn.My_SQL_Server +
                                 ";Trusted_Connection=" + l_oGetConn.My_SQL_Trusted +
@@ -105,7 +104,7 @@ namespace BombTheBoats
                 LB_PW.Enabled = false;
                 LB_UserName.Enabled = false;
                 tb_Password.Enabled = false;
-                tb_UserName.Enabled = false; ;
+                tb_UserName.Enabled = false;
                 btn_SignIn_Go.Enabled = true;
                 btn_SignIn_Go.Text = "Start Game!";
                 btn_SignIn_Go.Visible = true;
@@ -118,7 +117,7 @@ namespace BombTheBoats
                 LB_PW.Enabled = true;
                 LB_UserName.Enabled = true;
                 tb_Password.Enabled = true;
-                tb_UserName.Enabled = true; ;
+                tb_UserName.Enabled = true;
                 btn_SignIn_Go.Enabled = true;
                 btn_SignIn_Go.Text = "Sign In";
                 btn_SignIn_Go.Visible = true;
